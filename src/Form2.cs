@@ -122,7 +122,7 @@ namespace WindowsFormsApplication5
             ok_but.Text = DacMsgTxt[4, lang];
             cancel_but.Text = DacMsgTxt[5, lang];
             progressBar1.Visible = false;
-			if (Database.ReadDataRegistration(out this.myDataSetRegistration)==1)
+			if (Database.ReadDataRegistration(ref this.myDataSetRegistration)==1)
         		{
 				this.isRegSuccess = (int)this.myDataSetRegistration.Tables[0].Rows[0].ItemArray[1];
 			} // end if
@@ -314,7 +314,7 @@ namespace WindowsFormsApplication5
 			return rtnCode;
 		} // end if
 
-		this.Database.ReadDataCoInfo(out this.myDataSetCoInfo);
+		this.Database.ReadDataCoInfo(ref this.myDataSetCoInfo);
 		// The name taken from the header must match column 1 of the first company-info row exactly
 		// after trimming, or nothing is imported.
 		if (co_name != this.myDataSetCoInfo.Tables[0].Rows[0].ItemArray[1].ToString().Trim())
@@ -379,7 +379,7 @@ namespace WindowsFormsApplication5
                				// Existing balances for that month are deleted before new ones are
                				// written, so re-importing the same month replaces rather than
                				// duplicates it.
-               				rtnCode = Database.ReadDataPLBal2(PL_dt, out this.myDataSetPLBal);
+               				rtnCode = Database.ReadDataPLBal2(PL_dt, ref this.myDataSetPLBal);
 				        if (rtnCode == 1)
 				        {
 						rtnCode = Database.DeleteDataPLBal(PL_dt);
@@ -418,7 +418,7 @@ namespace WindowsFormsApplication5
 					// accounts.
 					if (col_68 != 0)
 					{
-					rtnCode = Database.ReadDataCOAcc4(col_1, out this.myDataSetCOAcc);
+					Database.ReadDataCOAcc4(col_1, ref this.myDataSetCOAcc);
 					// One unknown account stops the import, but rows already written for earlier
 					// accounts and the deleted month remain.
 					if ( this.myDataSetCOAcc.Tables[0].Rows.Count == 0)
@@ -430,7 +430,7 @@ namespace WindowsFormsApplication5
 			                        return 0;
 					} // end if
 
-	                   		rtnCode = Database.ReadDataPLBal2(PL_dt, out this.myDataSetPLBal);
+	                   		rtnCode = Database.ReadDataPLBal2(PL_dt, ref this.myDataSetPLBal);
 
 					DataRow PLBal = this.myDataSetPLBal.Tables[0].NewRow();
                         		PLBal[0] = col_1;
@@ -469,7 +469,7 @@ namespace WindowsFormsApplication5
 		// set to this import time, once per successful import.
 		if (this.isRegSuccess == 0)
         	{
-			rtnCode = this.Database.ReadDataRegistration(out this.myDataSetRegistration);
+			rtnCode = this.Database.ReadDataRegistration(ref this.myDataSetRegistration);
                        // Only rows whose column 7 is 0 are counted; Form1_Load warns when column 7
                        // is 1.
                        if (rtnCode == 1 && (int)this.myDataSetRegistration.Tables[0].Rows[0].ItemArray[7] == 0)
@@ -483,6 +483,7 @@ namespace WindowsFormsApplication5
                             myRegistration[5] = this.myDataSetRegistration.Tables[0].Rows[0].ItemArray[5];
                             myRegistration[6] = ImportDateTime; 
                             myRegistration[7] = this.myDataSetRegistration.Tables[0].Rows[0].ItemArray[7];
+                            myRegistration[8] = this.myDataSetRegistration.Tables[0].Rows[0].ItemArray[8];
                             this.Database.UpdateDataRegistration(false, myRegistration);
                        } // end if
 		} //end if

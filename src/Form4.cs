@@ -541,6 +541,7 @@ namespace WindowsFormsApplication5
                     ProdMonthD[5] = this.myDataSetRegistration.Tables[0].Rows[0].ItemArray[5];
                     ProdMonthD[6] = CrtDate;
                     ProdMonthD[7] = this.myDataSetRegistration.Tables[0].Rows[0].ItemArray[7];
+                    ProdMonthD[8] = this.myDataSetRegistration.Tables[0].Rows[0].ItemArray[8];
                     Status = Database.UpdateDataRegistration(false, ProdMonthD);
                 }
             }

@@ -204,11 +204,12 @@ namespace WindowsFormsApplication5.Models
                 : base()
             {
                 // The preview toolbar and its print button are private fields of
-                // PrintPreviewDialog, reached by name through reflection. If the framework renames
-                // them, fi or fi2 is null and the constructor throws.
+                // PrintPreviewDialog, reached by name through reflection. Where the framework has
+                // no such fields (Mono), the dialog keeps its own toolbar as it is.
                 Type t = typeof(PrintPreviewDialog);
                 System.Reflection.FieldInfo fi = t.GetField("toolStrip1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 System.Reflection.FieldInfo fi2 = t.GetField("printToolStripButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+                if (fi == null || fi2 == null) return;
 
                 ToolStrip ts = (ToolStrip)fi.GetValue(this);
 
