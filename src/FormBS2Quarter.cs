@@ -744,10 +744,12 @@ namespace WindowsFormsApplication5
             System.Drawing.Graphics g = e.Graphics;
             g.PageUnit = GraphicsUnit.Inch;
 
-            // The row height is the measured height of one character in the current font, in
-            // inches, because PageUnit is set to Inch just above.
+            // The row height is the measured height of one character in the current font,
+            // measured in pixels and converted to inches.
+            g.PageUnit = GraphicsUnit.Pixel;
             SizeF fontSize = g.MeasureString("A", this.PageSettings.mTextFont);
-            this.PageSettings.mRowySpace = fontSize.Height;
+            g.PageUnit = GraphicsUnit.Inch;
+            this.PageSettings.mRowySpace = fontSize.Height / g.DpiY;
 
             if (this.PageSettings.mLandscape == true)
             {
@@ -1459,9 +1461,9 @@ namespace WindowsFormsApplication5
                 // not in inches like the rest of the page.
                 g.PageUnit = GraphicsUnit.Pixel;
 
-                // These are fixed pixel bounds for the chart on the page. They do not scale with
-                // the paper size.
-                Rectangle rec1 = new Rectangle(300, 500,6000,4000);
+                // These are fixed bounds for the chart on the page, given in pixels at 600 dpi and
+                // scaled to the page's resolution. They do not scale with the paper size.
+                Rectangle rec1 = new Rectangle((int)(300 * g.DpiX / 600), (int)(500 * g.DpiY / 600), (int)(6000 * g.DpiX / 600), (int)(4000 * g.DpiY / 600));
                 BSchart1.Printing.PrintPaint(g, rec1);
 
                 // Clearing the flag ends the job after the chart page.
@@ -1739,9 +1741,8 @@ namespace WindowsFormsApplication5
                     s1 = s1 + (Convert.ToInt32(PeriodCol[i1].Substring(4, 2)) / 3).ToString().Trim() + ",";
                 }
 
-                // The last header is the "Profit (Loss) Current Yr." text, not "Percentage", and
-                // it sits above the percentage column.
-                s1 += this.DacMsgTxt[21, lang];
+                // The last header sits above the percentage column.
+                s1 += this.DacMsgTxt[25, lang];
                 sw.WriteLine(s1);
 
                 while (row_i <= rowmax - 1)

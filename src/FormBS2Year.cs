@@ -616,8 +616,10 @@ namespace WindowsFormsApplication5
             g.PageUnit = GraphicsUnit.Inch;
 
 
+            g.PageUnit = GraphicsUnit.Pixel;
             SizeF fs = g.MeasureString("A", PageSettings.mTextFont);
-            PageSettings.mRowySpace = fs.Height;
+            g.PageUnit = GraphicsUnit.Inch;
+            PageSettings.mRowySpace = fs.Height / g.DpiY;
 
             if (PageSettings.mLandscape)
             {
@@ -1312,7 +1314,7 @@ namespace WindowsFormsApplication5
                 // The chart is painted in pixel units, so the Inch page unit used by the text must
                 // be switched off first. The rectangle is in those pixel units.
                 g.PageUnit = GraphicsUnit.Pixel;
-                Rectangle rec1 = new System.Drawing.Rectangle(300, 500, 6000, 4000);
+                Rectangle rec1 = new System.Drawing.Rectangle((int)(300 * g.DpiX / 600), (int)(500 * g.DpiY / 600), (int)(6000 * g.DpiX / 600), (int)(4000 * g.DpiY / 600));
                 BSchart1.Printing.PrintPaint(g, rec1);
                 // Clearing the flag before HasMorePages = false ensures the chart page is printed
                 // only once.

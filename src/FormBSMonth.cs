@@ -564,8 +564,10 @@ PrintFont = SysFont8;
             // in BeginPrint.
             g.PageUnit = GraphicsUnit.Inch;
 
+            g.PageUnit = GraphicsUnit.Pixel;
             SizeF size = g.MeasureString("A", PageSettings.mTextFont);
-            PageSettings.mRowySpace = size.Height;
+            g.PageUnit = GraphicsUnit.Inch;
+            PageSettings.mRowySpace = size.Height / g.DpiY;
 
             if (PageSettings.mLandscape)    // Landscape
             {
@@ -984,7 +986,7 @@ PrintFont = SysFont8;
                 // The chart rectangle is given in pixels, so the page unit is switched after the
                 // inch-based drawing is finished.
                 g.PageUnit = GraphicsUnit.Pixel;
-                Rectangle rect = new Rectangle(300, 500, 6000, 4000);
+                Rectangle rect = new Rectangle((int)(300 * g.DpiX / 600), (int)(500 * g.DpiY / 600), (int)(6000 * g.DpiX / 600), (int)(4000 * g.DpiY / 600));
                 BSchart1.Printing.PrintPaint(g, rect);
                 this.p_BSChart1 = 0;
             }

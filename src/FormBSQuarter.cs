@@ -567,8 +567,10 @@ namespace WindowsFormsApplication5
             g.PageUnit = GraphicsUnit.Inch;
 
             // The row height is the height of one line of the text font, in inches.
+            g.PageUnit = GraphicsUnit.Pixel;
             SizeF stringSize = g.MeasureString("A", PageSettings.mTextFont);
-            PageSettings.mRowySpace = stringSize.Height;
+            g.PageUnit = GraphicsUnit.Inch;
+            PageSettings.mRowySpace = stringSize.Height / g.DpiY;
 
             if (PageSettings.mLandscape)
             {
@@ -1099,7 +1101,7 @@ namespace WindowsFormsApplication5
 
                 // The chart is drawn in pixel units at a fixed rectangle, whatever the paper size.
                 g.PageUnit = GraphicsUnit.Pixel;
-                Rectangle pictureRectangle = new Rectangle(300, 500, 6000, 4000);
+                Rectangle pictureRectangle = new Rectangle((int)(300 * g.DpiX / 600), (int)(500 * g.DpiY / 600), (int)(6000 * g.DpiX / 600), (int)(4000 * g.DpiY / 600));
                 BSchart1.Printing.PrintPaint(g, pictureRectangle);
                 p_BSChart1 = 0;
             }

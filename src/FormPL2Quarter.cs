@@ -704,8 +704,10 @@ namespace WindowsFormsApplication5
             System.Drawing.Graphics g = e.Graphics;
             // All layout below is in inches. Each row sits at currentRow times the font height.
             g.PageUnit = System.Drawing.GraphicsUnit.Inch;
+            g.PageUnit = GraphicsUnit.Pixel;
             SizeF fsize = g.MeasureString("A", PageSettings.mTextFont);
-            PageSettings.mRowySpace = fsize.Height;
+            g.PageUnit = GraphicsUnit.Inch;
+            PageSettings.mRowySpace = fsize.Height / g.DpiY;
 
             // Landscape turns the page, so the paper width becomes the usable vertical length.
             if (PageSettings.mLandscape == true) // current landscape
@@ -1048,7 +1050,7 @@ namespace WindowsFormsApplication5
             {
                 DrawPLChart1();
                 g.PageUnit = System.Drawing.GraphicsUnit.Pixel;
-                Rectangle r = new Rectangle(300, 500, 6000, 4000);
+                Rectangle r = new Rectangle((int)(300 * g.DpiX / 600), (int)(500 * g.DpiY / 600), (int)(6000 * g.DpiX / 600), (int)(4000 * g.DpiY / 600));
                 PLchart1.Printing.PrintPaint(g, r);
                 p_PLChart1 = 0;
             }

@@ -578,8 +578,10 @@ namespace WindowsFormsApplication5
 
             System.Drawing.Graphics g = e.Graphics;
             g.PageUnit = GraphicsUnit.Inch;
+            g.PageUnit = GraphicsUnit.Pixel;
             System.Drawing.SizeF mySizeF = g.MeasureString("A", PageSettings.mTextFont);
-            PageSettings.mRowySpace = mySizeF.Height;
+            g.PageUnit = GraphicsUnit.Inch;
+            PageSettings.mRowySpace = mySizeF.Height / g.DpiY;
             if (PageSettings.mLandscape)
             {
                 // In landscape the paper width is the vertical extent, so the number of rows that
@@ -925,7 +927,7 @@ namespace WindowsFormsApplication5
                 // The chart is drawn in pixel units because the rectangle is given in pixels. The
                 // rest of the page uses inches, and PrintHead sets inches again on the next page.
                 g.PageUnit = GraphicsUnit.Pixel;
-                Rectangle rectCanvas = new Rectangle(300, 500, 6000, 4000);
+                Rectangle rectCanvas = new Rectangle((int)(300 * g.DpiX / 600), (int)(500 * g.DpiY / 600), (int)(6000 * g.DpiX / 600), (int)(4000 * g.DpiY / 600));
                 this.PLchart1.Printing.PrintPaint(g, rectCanvas);
                 p_PLChart1 = 0;
             }

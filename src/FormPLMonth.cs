@@ -636,8 +636,10 @@ namespace WindowsFormsApplication5
 
             g.PageUnit = GraphicsUnit.Inch;
             SizeF wkSizeF;
+            g.PageUnit = GraphicsUnit.Pixel;
             wkSizeF = g.MeasureString("A", PageSettings.mTextFont);
-            PageSettings.mRowySpace = wkSizeF.Height;
+            g.PageUnit = GraphicsUnit.Inch;
+            PageSettings.mRowySpace = wkSizeF.Height / g.DpiY;
             if (PageSettings.mLandscape == true)
             {
                 // In landscape the paper width is the vertical extent, so rows per page come from
@@ -950,7 +952,7 @@ namespace WindowsFormsApplication5
                 // Charts are drawn in pixel units on a fixed rectangle rather than the inch layout
                 // used for the text.
                 g.PageUnit = GraphicsUnit.Pixel;
-                Rectangle pixelsRect = new Rectangle(300, 500, 6000, 4000);
+                Rectangle pixelsRect = new Rectangle((int)(300 * g.DpiX / 600), (int)(500 * g.DpiY / 600), (int)(6000 * g.DpiX / 600), (int)(4000 * g.DpiY / 600));
                 PLchart1.Printing.PrintPaint(g, pixelsRect);
                 p_PLChart1 = 0;
                 if (p_IncomeChart1 == 1)
@@ -966,7 +968,7 @@ namespace WindowsFormsApplication5
                 DrawIncomeChart1();
 
                 g.PageUnit = GraphicsUnit.Pixel;
-                Rectangle pixelsRect = new Rectangle(300, 500, 6000, 4000);
+                Rectangle pixelsRect = new Rectangle((int)(300 * g.DpiX / 600), (int)(500 * g.DpiY / 600), (int)(6000 * g.DpiX / 600), (int)(4000 * g.DpiY / 600));
                 Incomechart1.Printing.PrintPaint(g, pixelsRect);
                 p_IncomeChart1 = 0;
                 if (p_ExpenseChart1 == 1)
@@ -980,7 +982,7 @@ namespace WindowsFormsApplication5
                 DrawExpenseChart1();
 
                 g.PageUnit = GraphicsUnit.Pixel;
-                Rectangle pixelsRect = new Rectangle(300, 500, 6000, 4000);
+                Rectangle pixelsRect = new Rectangle((int)(300 * g.DpiX / 600), (int)(500 * g.DpiY / 600), (int)(6000 * g.DpiX / 600), (int)(4000 * g.DpiY / 600));
                 Expensechart1.Printing.PrintPaint(g, pixelsRect);
 
                 p_ExpenseChart1 = 0;

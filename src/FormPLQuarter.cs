@@ -473,8 +473,10 @@ namespace WindowsFormsApplication5
         {
             Graphics g = e.Graphics;
             g.PageUnit = GraphicsUnit.Inch;
+            g.PageUnit = GraphicsUnit.Pixel;
             SizeF sizef_text = g.MeasureString("A", PageSettings.mTextFont);
-            PageSettings.mRowySpace = sizef_text.Height;
+            g.PageUnit = GraphicsUnit.Inch;
+            PageSettings.mRowySpace = sizef_text.Height / g.DpiY;
             if (PageSettings.mLandscape)
             {
                 // The page is turned to landscape, so the paper width is the vertical extent used
@@ -766,7 +768,7 @@ namespace WindowsFormsApplication5
                 // PrintPaint draws in pixel units, so the page unit set at the start of this
                 // method is switched for the chart rectangle only.
                 g.PageUnit = System.Drawing.GraphicsUnit.Pixel;
-                Rectangle printRect = new Rectangle(300, 500, 6000, 4000);
+                Rectangle printRect = new Rectangle((int)(300 * g.DpiX / 600), (int)(500 * g.DpiY / 600), (int)(6000 * g.DpiX / 600), (int)(4000 * g.DpiY / 600));
                 PLchart1.Printing.PrintPaint(g, printRect);
                 p_PLChart1 = 0;
             }

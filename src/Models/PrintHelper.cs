@@ -269,10 +269,10 @@ namespace WindowsFormsApplication5.Models
         {
 
             Graphics gr1 = e.Graphics;
-            // PageUnit is set to inches on every call, because DrawLine switches the same Graphics
-            // to pixels.
-            gr1.PageUnit = GraphicsUnit.Inch;
-            gr1.DrawString(text1.mText, text1.mTextFont, Brushes.Black, PageSettings.mleftMargin + text1.mColx, PageSettings.mtopMargin + text1.mRowY);
+            // Text is drawn in pixels, the inch positions scaled by DPI as in DrawLine, because
+            // some renderers (libgdiplus) place text in device pixels whatever PageUnit says.
+            gr1.PageUnit = GraphicsUnit.Pixel;
+            gr1.DrawString(text1.mText, text1.mTextFont, Brushes.Black, (PageSettings.mleftMargin + text1.mColx) * gr1.DpiX, (PageSettings.mtopMargin + text1.mRowY) * gr1.DpiY);
         }
 
         /// <summary>
@@ -283,9 +283,11 @@ namespace WindowsFormsApplication5.Models
         {
 
             Graphics gr1 = e.Graphics;
-            gr1.PageUnit = GraphicsUnit.Inch;
+            gr1.PageUnit = GraphicsUnit.Pixel;
 
+            // Measured in pixels, converted to inches.
             SizeF SizeofTitle = gr1.MeasureString(cText, PrintFont);
+            SizeofTitle.Width = SizeofTitle.Width / gr1.DpiX;
 
             float topaper;
             if (PageSettings.mLandscape)
@@ -328,13 +330,13 @@ namespace WindowsFormsApplication5.Models
         {
 
             Graphics gr1 = e.Graphics;
-            gr1.PageUnit = GraphicsUnit.Inch;
+            gr1.PageUnit = GraphicsUnit.Pixel;
 
-            // The width of Col1 copies of 'A' in the page font, in inches, estimates a column
-            // holding Col1 characters.
+            // The width of Col1 copies of 'A' in the page font, measured in pixels and returned in
+            // inches, estimates a column holding Col1 characters.
             string tstr = new string('A', Col1);
             SizeF SizeofText = gr1.MeasureString(tstr, PageSettings.mTextFont);
-            return SizeofText.Width;
+            return SizeofText.Width / gr1.DpiX;
 
         }
 
