@@ -95,6 +95,17 @@ namespace WindowsFormsApplication5.Tests
             return ds.Tables[0];
         }
 
+        /// <summary>Runs a statement on the database, the values bound as @p0, @p1, ...</summary>
+        public static void Exec(string sql, params object[] values)
+        {
+            SqlCeCommand cmd = new SqlCeCommand(sql, new SqlCeConnection("Data Source='DDRCo.db'"));
+            for (int i = 0; i < values.Length; i++)
+                cmd.Parameters.Add("@p" + i, values[i] is int ? SqlDbType.Int : SqlDbType.NText).Value = values[i];
+            cmd.Connection.Open();
+            try { cmd.ExecuteNonQuery(); }
+            finally { cmd.Connection.Close(); }
+        }
+
         public static string Data(string name)
         {
             return Path.Combine(Bin, "data", name);

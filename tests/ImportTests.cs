@@ -63,6 +63,7 @@ namespace WindowsFormsApplication5.Tests
                 Rows("SELECT AccNo, AccDesc1, AccBal FROM PLBal WHERE PeriodMonth = '20240301' ORDER BY AccNo"));
             Assert.Equal(1, f2.import_is(Helper.Data("is_202402.txt")));
             Assert.Equal("13000", Rows("SELECT AccBal FROM PLBal WHERE AccNo = '4100' AND PeriodMonth = '20240201'"));
+            Assert.Equal("3,1.35", Rows("SELECT TrialCnt1, verLock FROM Registration"));
             Helper.CloseAll();
         }
 
