@@ -707,9 +707,9 @@ namespace WindowsFormsApplication5
             this.p_LiabTotal = 1;
             this.p_EquityTotal = 1;
 
-            // The chart is printed only when the box is both checked and enabled. CSV mode
-            // disables the box, so a checked chart is ignored there.
-            if ((this.ChartChk.Enabled) && (this.ChartChk.Checked))
+            // The chart is printed only when the box is checked and CSV mode is not, so a
+            // checked chart is ignored in CSV mode.
+            if ((!this.CSVChk.Checked) && (this.ChartChk.Checked))
             {
                 this.p_BSChart1 = 1;
             }

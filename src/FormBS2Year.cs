@@ -573,9 +573,8 @@ namespace WindowsFormsApplication5
             // drawn.
             p_LiabTotal = 1;
             p_EquityTotal = 1;
-            // The chart is printed only if its box is both enabled and ticked. It is disabled
-            // whenever CSV export is chosen.
-            if (ChartChk.Enabled && ChartChk.Checked)
+            // The chart is printed only if its box is ticked and CSV export is not chosen.
+            if (!CSVChk.Checked && ChartChk.Checked)
             {
                 p_BSChart1 = 1;
             }

@@ -515,9 +515,9 @@ PrintFont = SysFont8;
             // total has been drawn, so later PrintPage calls for the same job skip that section.
             p_LiabTotal = 1;
             p_EquityTotal = 1;
-            // The chart is printed only when the checkbox is both ticked and enabled. The checkbox
-            // is disabled while CSV export is selected.
-            if (this.ChartChk.Enabled && this.ChartChk.Checked)
+            // The chart is printed only when the checkbox is ticked and CSV export is not
+            // selected.
+            if (!this.CSVChk.Checked && this.ChartChk.Checked)
             {
                 p_BSChart1 = 1;
             }

@@ -535,8 +535,8 @@ namespace WindowsFormsApplication5
 
             p_LiabTotal = 1;
             p_EquityTotal = 1;
-            // The chart page is printed only when the option is both enabled and checked.
-            if (ChartChk.Enabled && ChartChk.Checked) { p_BSChart1 = 1; } else { p_BSChart1 = 0; }
+            // The chart page is printed only when the option is checked and CSV export is not.
+            if (!CSVChk.Checked && ChartChk.Checked) { p_BSChart1 = 1; } else { p_BSChart1 = 0; }
             row_i = 0;
             row_i3 = 0;
             for (int i = 1; i <= noYear; i++)

@@ -539,7 +539,7 @@ namespace WindowsFormsApplication5
             currentPage = 0;
             currentRow = 0;
             p_grandtotal = 1;
-            if (ChartChk.Enabled && ChartChk.Checked)
+            if (!CSVChk.Checked && ChartChk.Checked)
             {
                 p_PLChart1 = 1;
             }

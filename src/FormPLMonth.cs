@@ -580,9 +580,8 @@ namespace WindowsFormsApplication5
             currentPage = 0;
             currentRow = 0;
             p_grandtotal = 1;
-            // ChartChk.Enabled is checked too, so charts are never queued while CSV export is
-            // selected.
-            if (ChartChk.Enabled && ChartChk.Checked)
+            // CSVChk is checked too, so charts are never queued while CSV export is selected.
+            if (!CSVChk.Checked && ChartChk.Checked)
             {
                 p_PLChart1 = 1;
                 p_IncomeChart1 = 1;

@@ -440,9 +440,8 @@ namespace WindowsFormsApplication5
             currentPage = 0;
             currentRow = 0;
             p_grandtotal = 1;
-            // A disabled chart box means CSV export was chosen, so a chart is printed only when
-            // the box is both enabled and checked.
-            if (ChartChk.Enabled && ChartChk.Checked)
+            // A chart is printed only when its box is checked and CSV export is not chosen.
+            if (!CSVChk.Checked && ChartChk.Checked)
             {
                 p_PLChart1 = 1;
             }

@@ -54,6 +54,27 @@ namespace WindowsFormsApplication5.Tests
         }
 
         /// <summary>
+        /// Shows the preview through the form's OK handler with Include Charts ticked, closes it
+        /// once its pages are drawn and returns how many pages went into it.
+        /// </summary>
+        static int Preview(Form f)
+        {
+            Helper.Get<CheckBox>(f, "PreviewChk").Checked = true;
+            Helper.Get<CheckBox>(f, "ChartChk").Checked = true;
+            PrintDocument doc = Helper.Get<PrintDocument>(f, "popDocument");
+            Form preview = Helper.Get<Form>(f, "popPrintPreview");
+            int pages = 0;
+            PrintPageEventHandler count = delegate { pages++; };
+            PrintEventHandler close = delegate { preview.BeginInvoke((MethodInvoker)preview.Close); };
+            doc.PrintPage += count;
+            doc.EndPrint += close;
+            Helper.Call(f, "ok_but_Click");
+            doc.PrintPage -= count;
+            doc.EndPrint -= close;
+            return pages;
+        }
+
+        /// <summary>
         /// Exports the CSV, then prints without and with charts: the chart pages follow the report
         /// and hold a drawing. Returns the CSV.
         /// </summary>
@@ -144,6 +165,29 @@ namespace WindowsFormsApplication5.Tests
             string csv = Run(Open<FormBS2Year>("RBSLbyYearToolStripMenuItem_Click", "202402", "202403"), "BS_2Year", 1);
             Assert.Contains(",Total Assets,\"71,800.00\",\"75,300.00\",\"4.87\"", csv);
             Assert.Contains(",Profit (Loss) Current Yr.,\"2,800.00\",\"3,300.00\",\"17.86\"", csv);
+        }
+
+        [Fact]
+        public void PreviewHoldsTheChartPages()
+        {
+            FormPLMonth f = Open<FormPLMonth>("RPLbyMonthToolStripMenuItem_Click", "202402", "202403");
+            int reportPages = Print(f, false).Length;
+            Assert.Equal(reportPages + 3, Preview(f));
+            Helper.CloseAll();
+        }
+
+        [Fact]
+        public void PrintAfterPreviewGoesToThePrinter()
+        {
+            FormPLMonth f = Open<FormPLMonth>("RPLbyMonthToolStripMenuItem_Click", "202402", "202403");
+            int previewPages = Preview(f);
+            PrintDocument doc = Helper.Get<PrintDocument>(f, "popDocument");
+            int printed = 0;
+            doc.PrintPage += delegate { if (!doc.PrintController.IsPreview) printed++; };
+            Helper.Get<CheckBox>(f, "PreviewChk").Checked = false;
+            Helper.Call(f, "ok_but_Click");
+            Assert.Equal(previewPages, printed);
+            Helper.CloseAll();
         }
 
         static bool Refused(Form f, string box, string text)

@@ -205,11 +205,17 @@ namespace WindowsFormsApplication5.Models
             {
                 // The preview toolbar and its print button are private fields of
                 // PrintPreviewDialog, reached by name through reflection. Where the framework has
-                // no such fields (Mono), the dialog keeps its own toolbar as it is.
+                // no such fields (Mono), the dialog keeps its own toolbar as it is. Its preview
+                // leaves its own controller on the document, so the document gets a standard one
+                // back when the dialog closes, and the next Print() goes to the printer again.
                 Type t = typeof(PrintPreviewDialog);
                 System.Reflection.FieldInfo fi = t.GetField("toolStrip1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 System.Reflection.FieldInfo fi2 = t.GetField("printToolStripButton", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-                if (fi == null || fi2 == null) return;
+                if (fi == null || fi2 == null)
+                {
+                    this.FormClosed += delegate { this.Document.PrintController = new StandardPrintController(); };
+                    return;
+                }
 
                 ToolStrip ts = (ToolStrip)fi.GetValue(this);
 
