@@ -7,6 +7,6 @@ if ! command -v cupsd >/dev/null || [ ! -e /usr/lib/cups/backend/cups-pdf ]; the
   DEBIAN_FRONTEND=noninteractive apt-get install -y cups printer-driver-cups-pdf >/dev/null
 fi
 pgrep -x cupsd >/dev/null || cupsd
-for i in $(seq 20); do lpstat -r >/dev/null 2>&1 && break; sleep 0.5; done
+for i in $(seq 40); do lpstat -r 2>/dev/null | grep -q "is running" && break; sleep 0.5; done
 lpstat -p PDF >/dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd -E
 lpadmin -d PDF
