@@ -635,8 +635,8 @@ namespace WindowsFormsApplication5
             if (CSVChk.Checked)
             {
                 PreviewChk.Checked = false;
-                // CSV output has no chart, so the chart option is disabled. BeginPrint checks
-                // Enabled as well as Checked.
+                // CSV output has no chart, so the chart option is disabled. BeginPrint prints
+                // the chart only when CSV is not chosen and the chart option is checked.
                 ChartChk.Enabled = false;
             }
             else

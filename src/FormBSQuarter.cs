@@ -472,7 +472,7 @@ namespace WindowsFormsApplication5
             {
                 PreviewChk.Checked = false;
                 // Charts are only printed, so the chart option is disabled while CSV is chosen.
-                // BeginPrint also checks Enabled.
+                // BeginPrint also checks that CSV is not chosen.
                 ChartChk.Enabled = false;
             }
             else
