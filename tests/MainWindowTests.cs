@@ -64,6 +64,32 @@ namespace WindowsFormsApplication5.Tests
         }
 
         [Fact]
+        public void SettingsFilesAndDataAccessSurviveAMissingSettingOrAFailedRead()
+        {
+            Helper.NewFolder();
+            Form0 f0 = Helper.Start();
+            Models.XmlSettingsHelper settings = new Models.XmlSettingsHelper();
+            // A setting missing from a file other than DDR.xml: nothing to restore, no restart.
+            File.WriteAllText("alert.xml", "<settings><lang>1</lang></settings>");
+            Assert.Equal("", settings.ReadValueFromXML("alert.xml", "ChartChkSel"));
+            Assert.Empty(Helper.Messages);
+            // Writing a setting the file lacks adds it.
+            File.WriteAllText("DDR.xml", "<settings><lang>1</lang></settings>");
+            Assert.True(settings.WriteValueTOXML("DDR.xml", "ChartChkSel", "1"));
+            Assert.Equal("1", settings.ReadValueFromXML("DDR.xml", "ChartChkSel"));
+            // A heading wider than its column is returned as it is.
+            Assert.Equal("資產負債表", settings.PadLeftEx("資產負債表", 2));
+            Assert.Equal("資產負債表", settings.PadRightEx("資產負債表", 2));
+
+            // A read that fails (a schema without verLock) leaves the connection closed for the next one.
+            Helper.Exec("ALTER TABLE Registration DROP COLUMN verLock");
+            System.Data.DataSet ds = null;
+            Assert.ThrowsAny<System.Exception>(() => f0.Database.ReadDataRegistration(ref ds));
+            Assert.Equal(0, f0.Database.ReadDataCoInfo(ref ds));
+            Helper.CloseAll();
+        }
+
+        [Fact]
         public void BackupAndRestoreBringTheDataBack()
         {
             Helper.NewFolder();

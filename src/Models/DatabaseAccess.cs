@@ -142,14 +142,17 @@ namespace WindowsFormsApplication5.Models
                 catch (SqlException e1)
                 {
                     // Only a "Cannot open database" failure triggers creation. Any other
-                    // SqlException, such as a login or network failure, is swallowed without a
-                    // message.
+                    // SqlException, such as a login or network failure, is shown.
                     if (e1.Message.IndexOf("Cannot open database") >= 0)
                     {
                         // After the database is created, the current login may still lack rights
                         // to it, which is why the user is told to grant database security.
                         CreateDatabase1(DBName);
                         MessageBox.Show("Remember add Database security to Login User !!!");
+                    }
+                    else
+                    {
+                        MessageBox.Show(e1.Message);
                     }
                 }
                 catch (IOException e)
@@ -165,8 +168,10 @@ namespace WindowsFormsApplication5.Models
                 // password string that is used to open it. An existing file is never overwritten.
                 if (!File.Exists(DBName + ".db"))
                 {
-                    SqlCeEngine en = new SqlCeEngine(CEstrconnect);
-                    en.CreateDatabase();
+                    using (SqlCeEngine en = new SqlCeEngine(CEstrconnect))
+                    {
+                        en.CreateDatabase();
+                    }
                 }
             }
             else 
@@ -835,22 +840,24 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-
-                myDataSet = new DataSet();
-                myTableAdapter = new SqlDataAdapter(sqlStrProvMast, myConnection);
-                RefreshData1(ref myDataSet);
-
-                myConnection.Close();
+                try
+                {
+                    myDataSet = new DataSet();
+                    myTableAdapter = new SqlDataAdapter(sqlStrProvMast, myConnection);
+                    RefreshData1(ref myDataSet);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-
-                myDataSet = new DataSet();
-                myTableAdapterCe = new SqlCeDataAdapter(sqlStrProvMast, myConnCe);
-                RefreshData1(ref myDataSet);
-
-                myConnCe.Close();
+                try
+                {
+                    myDataSet = new DataSet();
+                    myTableAdapterCe = new SqlCeDataAdapter(sqlStrProvMast, myConnCe);
+                    RefreshData1(ref myDataSet);
+                }
+                finally { myConnCe.Close(); }
             }
         }
 
@@ -1050,18 +1057,24 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetUA = new DataSet();
-                myTableAdapterUA = new SqlDataAdapter(SQLStr, myConnection);
-                myTableAdapterUA.Fill(myDataSetUA);
-                myConnection.Close();
+                try
+                {
+                    myDataSetUA = new DataSet();
+                    myTableAdapterUA = new SqlDataAdapter(SQLStr, myConnection);
+                    myTableAdapterUA.Fill(myDataSetUA);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetUA = new DataSet();
-                myTableAdapterCeUA = new SqlCeDataAdapter(SQLStr, myConnCe);
-                myTableAdapterCeUA.Fill(myDataSetUA);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetUA = new DataSet();
+                    myTableAdapterCeUA = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    myTableAdapterCeUA.Fill(myDataSetUA);
+                }
+                finally { myConnCe.Close(); }
             }
 
             // The fill always creates Tables[0], even when UAMAST is empty, so the count is safe
@@ -1088,18 +1101,24 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetCoInfo = new DataSet();
-                myTableAdapterCoInfo = new SqlDataAdapter(SQLStr, myConnection);
-                myTableAdapterCoInfo.Fill(myDataSetCoInfo);
-                myConnection.Close();
+                try
+                {
+                    myDataSetCoInfo = new DataSet();
+                    myTableAdapterCoInfo = new SqlDataAdapter(SQLStr, myConnection);
+                    myTableAdapterCoInfo.Fill(myDataSetCoInfo);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetCoInfo = new DataSet();
-                myTableAdapterCeCoInfo = new SqlCeDataAdapter(SQLStr, myConnCe);
-                myTableAdapterCeCoInfo.Fill(myDataSetCoInfo);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetCoInfo = new DataSet();
+                    myTableAdapterCeCoInfo = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    myTableAdapterCeCoInfo.Fill(myDataSetCoInfo);
+                }
+                finally { myConnCe.Close(); }
             }
 
             // Tables[0] exists after Fill even when no row matched, so an empty CoInfo returns 0
@@ -1290,18 +1309,24 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetRegistration = new DataSet();
-                myTableAdapterRegistration = new SqlDataAdapter(SQLStr, myConnection);
-                myTableAdapterRegistration.Fill(myDataSetRegistration);
-                myConnection.Close();
+                try
+                {
+                    myDataSetRegistration = new DataSet();
+                    myTableAdapterRegistration = new SqlDataAdapter(SQLStr, myConnection);
+                    myTableAdapterRegistration.Fill(myDataSetRegistration);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetRegistration = new DataSet();
-                myTableAdapterCeRegistration = new SqlCeDataAdapter(SQLStr, myConnCe);
-                myTableAdapterCeRegistration.Fill(myDataSetRegistration);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetRegistration = new DataSet();
+                    myTableAdapterCeRegistration = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    myTableAdapterCeRegistration.Fill(myDataSetRegistration);
+                }
+                finally { myConnCe.Close(); }
             }
 
             if (myDataSetRegistration.Tables[0].Rows.Count > 0)
@@ -1487,18 +1512,24 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetCOAcc = new DataSet();
-                myTableAdapterCOAcc = new SqlDataAdapter(SQLStr, myConnection);
-                RefreshDataCOAcc(ref myDataSetCOAcc);
-                myConnection.Close();
+                try
+                {
+                    myDataSetCOAcc = new DataSet();
+                    myTableAdapterCOAcc = new SqlDataAdapter(SQLStr, myConnection);
+                    RefreshDataCOAcc(ref myDataSetCOAcc);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetCOAcc = new DataSet();
-                myTableAdapterCeCOAcc = new SqlCeDataAdapter(SQLStr, myConnCe);
-                RefreshDataCOAcc(ref myDataSetCOAcc);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetCOAcc = new DataSet();
+                    myTableAdapterCeCOAcc = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    RefreshDataCOAcc(ref myDataSetCOAcc);
+                }
+                finally { myConnCe.Close(); }
             }
         }
 
@@ -1513,18 +1544,24 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetCOAcc = new DataSet();
-                myTableAdapterCOAcc = new SqlDataAdapter(SQLStr, myConnection);
-                RefreshDataCOAcc(ref myDataSetCOAcc);
-                myConnection.Close();
+                try
+                {
+                    myDataSetCOAcc = new DataSet();
+                    myTableAdapterCOAcc = new SqlDataAdapter(SQLStr, myConnection);
+                    RefreshDataCOAcc(ref myDataSetCOAcc);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetCOAcc = new DataSet();
-                myTableAdapterCeCOAcc = new SqlCeDataAdapter(SQLStr, myConnCe);
-                RefreshDataCOAcc(ref myDataSetCOAcc);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetCOAcc = new DataSet();
+                    myTableAdapterCeCOAcc = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    RefreshDataCOAcc(ref myDataSetCOAcc);
+                }
+                finally { myConnCe.Close(); }
             }
         }
 
@@ -1541,18 +1578,24 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetCOAcc = new DataSet();
-                myTableAdapterCOAcc = new SqlDataAdapter(SQLStr, myConnection);
-                RefreshDataCOAcc(ref myDataSetCOAcc);
-                myConnection.Close();
+                try
+                {
+                    myDataSetCOAcc = new DataSet();
+                    myTableAdapterCOAcc = new SqlDataAdapter(SQLStr, myConnection);
+                    RefreshDataCOAcc(ref myDataSetCOAcc);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetCOAcc = new DataSet();
-                myTableAdapterCeCOAcc = new SqlCeDataAdapter(SQLStr, myConnCe);
-                RefreshDataCOAcc(ref myDataSetCOAcc);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetCOAcc = new DataSet();
+                    myTableAdapterCeCOAcc = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    RefreshDataCOAcc(ref myDataSetCOAcc);
+                }
+                finally { myConnCe.Close(); }
             }
         }
 
@@ -1570,20 +1613,26 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetCOAcc = new DataSet();
-                myTableAdapterCOAcc = new SqlDataAdapter(SQLStr, myConnection);
-                myTableAdapterCOAcc.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
-                RefreshDataCOAcc(ref myDataSetCOAcc);
-                myConnection.Close();
+                try
+                {
+                    myDataSetCOAcc = new DataSet();
+                    myTableAdapterCOAcc = new SqlDataAdapter(SQLStr, myConnection);
+                    myTableAdapterCOAcc.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
+                    RefreshDataCOAcc(ref myDataSetCOAcc);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetCOAcc = new DataSet();
-                myTableAdapterCeCOAcc = new SqlCeDataAdapter(SQLStr, myConnCe);
-                myTableAdapterCeCOAcc.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
-                RefreshDataCOAcc(ref myDataSetCOAcc);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetCOAcc = new DataSet();
+                    myTableAdapterCeCOAcc = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    myTableAdapterCeCOAcc.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
+                    RefreshDataCOAcc(ref myDataSetCOAcc);
+                }
+                finally { myConnCe.Close(); }
             }
         }
 
@@ -1850,18 +1899,24 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetPLBal = new DataSet();
-                myTableAdapterPLBal = new SqlDataAdapter(SQLStr, myConnection);
-                myTableAdapterPLBal.Fill(myDataSetPLBal);
-                myConnection.Close();
+                try
+                {
+                    myDataSetPLBal = new DataSet();
+                    myTableAdapterPLBal = new SqlDataAdapter(SQLStr, myConnection);
+                    myTableAdapterPLBal.Fill(myDataSetPLBal);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetPLBal = new DataSet();
-                myTableAdapterCePLBal = new SqlCeDataAdapter(SQLStr, myConnCe);
-                myTableAdapterCePLBal.Fill(myDataSetPLBal);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetPLBal = new DataSet();
+                    myTableAdapterCePLBal = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    myTableAdapterCePLBal.Fill(myDataSetPLBal);
+                }
+                finally { myConnCe.Close(); }
             }
 
             if (myDataSetPLBal.Tables[0].Rows.Count > 0)
@@ -1892,20 +1947,26 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetPLBal = new DataSet();
-                myTableAdapterPLBal = new SqlDataAdapter(SQLStr, myConnection);
-                myTableAdapterPLBal.SelectCommand.Parameters.Add("@PeriodMonth", SqlDbType.NVarChar).Value = PeriodMonth ?? "";
-                myTableAdapterPLBal.Fill(myDataSetPLBal);
-                myConnection.Close();
+                try
+                {
+                    myDataSetPLBal = new DataSet();
+                    myTableAdapterPLBal = new SqlDataAdapter(SQLStr, myConnection);
+                    myTableAdapterPLBal.SelectCommand.Parameters.Add("@PeriodMonth", SqlDbType.NVarChar).Value = PeriodMonth ?? "";
+                    myTableAdapterPLBal.Fill(myDataSetPLBal);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetPLBal = new DataSet();
-                myTableAdapterCePLBal = new SqlCeDataAdapter(SQLStr, myConnCe);
-                myTableAdapterCePLBal.SelectCommand.Parameters.Add("@PeriodMonth", SqlDbType.NVarChar).Value = PeriodMonth ?? "";
-                myTableAdapterCePLBal.Fill(myDataSetPLBal);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetPLBal = new DataSet();
+                    myTableAdapterCePLBal = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    myTableAdapterCePLBal.SelectCommand.Parameters.Add("@PeriodMonth", SqlDbType.NVarChar).Value = PeriodMonth ?? "";
+                    myTableAdapterCePLBal.Fill(myDataSetPLBal);
+                }
+                finally { myConnCe.Close(); }
             }
 
             if (myDataSetPLBal.Tables[0].Rows.Count > 0)
@@ -1936,26 +1997,32 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetPLBal = new DataSet();
-                myTableAdapterPLBal = new SqlDataAdapter(SQLStr, myConnection);
-                // Each null argument is replaced with "" before binding, because a null Value
-                // would not bind as a parameter. An empty AccNo then simply matches no rows.
-                myTableAdapterPLBal.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
-                myTableAdapterPLBal.SelectCommand.Parameters.Add("@periodFm", SqlDbType.NVarChar).Value = periodFm ?? "";
-                myTableAdapterPLBal.SelectCommand.Parameters.Add("@periodTo", SqlDbType.NVarChar).Value = periodTo ?? "";
-                myTableAdapterPLBal.Fill(myDataSetPLBal);
-                myConnection.Close();
+                try
+                {
+                    myDataSetPLBal = new DataSet();
+                    myTableAdapterPLBal = new SqlDataAdapter(SQLStr, myConnection);
+                    // Each null argument is replaced with "" before binding, because a null Value
+                    // would not bind as a parameter. An empty AccNo then simply matches no rows.
+                    myTableAdapterPLBal.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
+                    myTableAdapterPLBal.SelectCommand.Parameters.Add("@periodFm", SqlDbType.NVarChar).Value = periodFm ?? "";
+                    myTableAdapterPLBal.SelectCommand.Parameters.Add("@periodTo", SqlDbType.NVarChar).Value = periodTo ?? "";
+                    myTableAdapterPLBal.Fill(myDataSetPLBal);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetPLBal = new DataSet();
-                myTableAdapterCePLBal = new SqlCeDataAdapter(SQLStr, myConnCe);
-                myTableAdapterCePLBal.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
-                myTableAdapterCePLBal.SelectCommand.Parameters.Add("@periodFm", SqlDbType.NVarChar).Value = periodFm ?? "";
-                myTableAdapterCePLBal.SelectCommand.Parameters.Add("@periodTo", SqlDbType.NVarChar).Value = periodTo ?? "";
-                myTableAdapterCePLBal.Fill(myDataSetPLBal);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetPLBal = new DataSet();
+                    myTableAdapterCePLBal = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    myTableAdapterCePLBal.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
+                    myTableAdapterCePLBal.SelectCommand.Parameters.Add("@periodFm", SqlDbType.NVarChar).Value = periodFm ?? "";
+                    myTableAdapterCePLBal.SelectCommand.Parameters.Add("@periodTo", SqlDbType.NVarChar).Value = periodTo ?? "";
+                    myTableAdapterCePLBal.Fill(myDataSetPLBal);
+                }
+                finally { myConnCe.Close(); }
             }
 
             if (myDataSetPLBal.Tables[0].Rows.Count > 0)
@@ -2208,18 +2275,24 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetBSBal = new DataSet();
-                myTableAdapterBSBal = new SqlDataAdapter(SQLStr, myConnection);
-                myTableAdapterBSBal.Fill(myDataSetBSBal);
-                myConnection.Close();
+                try
+                {
+                    myDataSetBSBal = new DataSet();
+                    myTableAdapterBSBal = new SqlDataAdapter(SQLStr, myConnection);
+                    myTableAdapterBSBal.Fill(myDataSetBSBal);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetBSBal = new DataSet();
-                myTableAdapterCeBSBal = new SqlCeDataAdapter(SQLStr, myConnCe);
-                myTableAdapterCeBSBal.Fill(myDataSetBSBal);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetBSBal = new DataSet();
+                    myTableAdapterCeBSBal = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    myTableAdapterCeBSBal.Fill(myDataSetBSBal);
+                }
+                finally { myConnCe.Close(); }
             }
 
             if (myDataSetBSBal.Tables[0].Rows.Count > 0)
@@ -2249,20 +2322,26 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetBSBal = new DataSet();
-                myTableAdapterBSBal = new SqlDataAdapter(SQLStr, myConnection);
-                myTableAdapterBSBal.SelectCommand.Parameters.Add("@PeriodMonth", SqlDbType.NVarChar).Value = PeriodMonth ?? "";
-                myTableAdapterBSBal.Fill(myDataSetBSBal);
-                myConnection.Close();
+                try
+                {
+                    myDataSetBSBal = new DataSet();
+                    myTableAdapterBSBal = new SqlDataAdapter(SQLStr, myConnection);
+                    myTableAdapterBSBal.SelectCommand.Parameters.Add("@PeriodMonth", SqlDbType.NVarChar).Value = PeriodMonth ?? "";
+                    myTableAdapterBSBal.Fill(myDataSetBSBal);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetBSBal = new DataSet();
-                myTableAdapterCeBSBal = new SqlCeDataAdapter(SQLStr, myConnCe);
-                myTableAdapterCeBSBal.SelectCommand.Parameters.Add("@PeriodMonth", SqlDbType.NVarChar).Value = PeriodMonth ?? "";
-                myTableAdapterCeBSBal.Fill(myDataSetBSBal);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetBSBal = new DataSet();
+                    myTableAdapterCeBSBal = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    myTableAdapterCeBSBal.SelectCommand.Parameters.Add("@PeriodMonth", SqlDbType.NVarChar).Value = PeriodMonth ?? "";
+                    myTableAdapterCeBSBal.Fill(myDataSetBSBal);
+                }
+                finally { myConnCe.Close(); }
             }
 
             if (myDataSetBSBal.Tables[0].Rows.Count > 0)
@@ -2291,24 +2370,30 @@ namespace WindowsFormsApplication5.Models
             if (SQLType.Equals("SQL"))
             {
                 myConnection.Open();
-                myDataSetBSBal = new DataSet();
-                myTableAdapterBSBal = new SqlDataAdapter(SQLStr, myConnection);
-                myTableAdapterBSBal.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
-                myTableAdapterBSBal.SelectCommand.Parameters.Add("@periodFm", SqlDbType.NVarChar).Value = periodFm ?? "";
-                myTableAdapterBSBal.SelectCommand.Parameters.Add("@periodTo", SqlDbType.NVarChar).Value = periodTo ?? "";
-                myTableAdapterBSBal.Fill(myDataSetBSBal);
-                myConnection.Close();
+                try
+                {
+                    myDataSetBSBal = new DataSet();
+                    myTableAdapterBSBal = new SqlDataAdapter(SQLStr, myConnection);
+                    myTableAdapterBSBal.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
+                    myTableAdapterBSBal.SelectCommand.Parameters.Add("@periodFm", SqlDbType.NVarChar).Value = periodFm ?? "";
+                    myTableAdapterBSBal.SelectCommand.Parameters.Add("@periodTo", SqlDbType.NVarChar).Value = periodTo ?? "";
+                    myTableAdapterBSBal.Fill(myDataSetBSBal);
+                }
+                finally { myConnection.Close(); }
             }
             else if (SQLType.Equals("CE"))
             {
                 myConnCe.Open();
-                myDataSetBSBal = new DataSet();
-                myTableAdapterCeBSBal = new SqlCeDataAdapter(SQLStr, myConnCe);
-                myTableAdapterCeBSBal.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
-                myTableAdapterCeBSBal.SelectCommand.Parameters.Add("@periodFm", SqlDbType.NVarChar).Value = periodFm ?? "";
-                myTableAdapterCeBSBal.SelectCommand.Parameters.Add("@periodTo", SqlDbType.NVarChar).Value = periodTo ?? "";
-                myTableAdapterCeBSBal.Fill(myDataSetBSBal);
-                myConnCe.Close();
+                try
+                {
+                    myDataSetBSBal = new DataSet();
+                    myTableAdapterCeBSBal = new SqlCeDataAdapter(SQLStr, myConnCe);
+                    myTableAdapterCeBSBal.SelectCommand.Parameters.Add("@AccNo", SqlDbType.NVarChar).Value = AccNo ?? "";
+                    myTableAdapterCeBSBal.SelectCommand.Parameters.Add("@periodFm", SqlDbType.NVarChar).Value = periodFm ?? "";
+                    myTableAdapterCeBSBal.SelectCommand.Parameters.Add("@periodTo", SqlDbType.NVarChar).Value = periodTo ?? "";
+                    myTableAdapterCeBSBal.Fill(myDataSetBSBal);
+                }
+                finally { myConnCe.Close(); }
             }
 
             if (myDataSetBSBal.Tables[0].Rows.Count > 0)

@@ -329,6 +329,7 @@ namespace WindowsFormsApplication5.Models
             ipoint2y = Convert.ToInt32((PageSettings.mtopMargin + point2y) * (gr1.DpiY));
 
             gr1.DrawLine(oPen, ipoint1x, ipoint1y, ipoint2x, ipoint2y);
+            oPen.Dispose();
         }
 
 

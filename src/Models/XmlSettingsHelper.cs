@@ -63,10 +63,13 @@ namespace WindowsFormsApplication5.Models
                 XmlTextReader reader = new XmlTextReader(pdocname);
                 reader.XmlResolver = null;
                 XmlDocument doc = new XmlDocument();
-                doc.Load(reader);
-                reader.Close();
+                try { doc.Load(reader); }
+                finally { reader.Close(); }
 
-                doc.DocumentElement.SelectSingleNode("/settings/" + pstrValueToRead).InnerText = pstrValueToWrite;
+                // A setting missing from the file is added with the value written.
+                XmlNode node = doc.DocumentElement.SelectSingleNode("/settings/" + pstrValueToRead);
+                if (node == null) node = doc.DocumentElement.AppendChild(doc.CreateElement(pstrValueToRead));
+                node.InnerText = pstrValueToWrite;
                 doc.Save(pdocname);
                 return true;
             }
@@ -189,6 +192,7 @@ namespace WindowsFormsApplication5.Models
                 vFile = "DDR.xml";
                 File.Copy(oFile, vFile, true);
             }   // copy DDR.bk to DDR.xml
+            else return false;   // only DDR.xml has a template to restore, so nothing asks for a restart
 
 
             // lang must be 1, 2 or 3 to pick a message column. Column 0 is never filled.
@@ -246,7 +250,7 @@ namespace WindowsFormsApplication5.Models
                 if (coding.GetByteCount(ch.ToString()) == 2)
                     dcount++;
             }
-            string w = str.PadLeft(totalByteCount - dcount);
+            string w = str.PadLeft(Math.Max(0, totalByteCount - dcount));
             return w;
         }
 
@@ -259,7 +263,7 @@ namespace WindowsFormsApplication5.Models
                 if (coding.GetByteCount(ch.ToString()) == 2)
                     dcount++;
             }
-            return str.PadRight(totalByteCount - dcount);
+            return str.PadRight(Math.Max(0, totalByteCount - dcount));
         }
 
     }

@@ -38,7 +38,7 @@ namespace System.Data.SqlServerCe
         public void Close() { Sqlite.Close(); }
     }
 
-    public class SqlCeEngine
+    public class SqlCeEngine : IDisposable
     {
         private string fileName;
 
@@ -53,6 +53,9 @@ namespace System.Data.SqlServerCe
                 throw new SqlCeException("The database file already exists. [ " + fileName + " ]", null);
             SqliteConnection.CreateFile(fileName);
         }
+
+        // SQLite holds nothing open between calls.
+        public void Dispose() { }
     }
 
     public class SqlCeParameter
