@@ -230,7 +230,7 @@ namespace WindowsFormsApplication5
 
 
 		// This reader is never read from; the file is read through File.ReadLines and this handle
-		// is only closed at the end.
+		// is closed where the import ends.
 		System.IO.StreamReader InpFile = new System.IO.StreamReader(@import_file, 
 		               System.Text.Encoding.GetEncoding(950), true);
 
@@ -239,6 +239,8 @@ namespace WindowsFormsApplication5
 		int dt_4 = 0;
 		int found_is = 0;
 		int found_is_lnNo = 0;
+		int old_month = 0;
+		System.Collections.Generic.List<DataRow> new_rows = new System.Collections.Generic.List<DataRow>();
 
 		RecNo = 0;
 		// Code page 950 is Big5, so the Traditional Chinese labels in the report are matched
@@ -311,6 +313,7 @@ namespace WindowsFormsApplication5
 		if (found_is == 0)
 		{
 			MessageBox.Show(DacMsgTxt[10, lang] + import_file + DacMsgTxt[11, lang]);	
+			InpFile.Close();
 			return rtnCode;
 		} // end if
 
@@ -320,6 +323,7 @@ namespace WindowsFormsApplication5
 		if (co_name != this.myDataSetCoInfo.Tables[0].Rows[0].ItemArray[1].ToString().Trim())
 		{
 			MessageBox.Show(DacMsgTxt[12, lang] + import_file + DacMsgTxt[13, lang]);	
+			InpFile.Close();
 			return 0;
 		} // end if
 
@@ -376,13 +380,13 @@ namespace WindowsFormsApplication5
 					PL_dt = DateTime.ParseExact(PL_dt,"dd/MM/yy", System.Globalization.CultureInfo.InvariantCulture).ToString("yyyy-MM-dd");
 					PL_dt = PL_dt.Substring(0,4) + PL_dt.Substring(5,2) + "01";
 
-               				// Existing balances for that month are deleted before new ones are
-               				// written, so re-importing the same month replaces rather than
-               				// duplicates it.
+               				// Existing balances for that month are deleted once the whole file
+               				// has been read, just before the new ones are written, so
+               				// re-importing the same month replaces rather than duplicates it.
                				rtnCode = Database.ReadDataPLBal2(PL_dt, ref this.myDataSetPLBal);
 				        if (rtnCode == 1)
 				        {
-						rtnCode = Database.DeleteDataPLBal(PL_dt);
+						old_month = 1;
 				        } // end if
 				} // end if
 			}; // end if
@@ -402,9 +406,8 @@ namespace WindowsFormsApplication5
 			col_2 = line.Substring(14,35);
 			col_2 = col_2.TrimStart();
 
-			// Substring(68,18) needs at least 86 characters; a line between 68 and 85 long throws
-			// here.
-			col_3 = line.Substring(68,18);
+			// The amount is columns 68-85, or as much of them as a shorter line holds.
+			col_3 = line.Substring(68, Math.Min(18, line.Length - 68));
 
 			if (col_3.Trim().Length > 0)
 			{
@@ -419,14 +422,15 @@ namespace WindowsFormsApplication5
 					if (col_68 != 0)
 					{
 					Database.ReadDataCOAcc4(col_1, ref this.myDataSetCOAcc);
-					// One unknown account stops the import, but rows already written for earlier
-					// accounts and the deleted month remain.
+					// One unknown account stops the import before anything is written, so the
+					// month keeps its old balances.
 					if ( this.myDataSetCOAcc.Tables[0].Rows.Count == 0)
 					{
 						MessageBox.Show(DacMsgTxt[14, lang] + col_1 + 
 							DacMsgTxt[15, lang] + this.CrLf +
 							DacMsgTxt[16, lang]);
 						this.progressBar1.Visible = false;
+						InpFile.Close();
 			                        return 0;
 					} // end if
 
@@ -438,7 +442,7 @@ namespace WindowsFormsApplication5
                         		PLBal[2] = PL_dt; 
                         		PLBal[3] = col_68;
                         		PLBal[4] = ImportDateTime; 
-                        		Database.UpdateDataPLBal(true, PLBal);
+                        		new_rows.Add(PLBal);
 	
 					// this.RecNo counts stored balances for the final message; the local RecNo
 					// counts file lines for the progress ratio.
@@ -462,6 +466,14 @@ namespace WindowsFormsApplication5
 		} // end foreach	
 
 		InpFile.Close();
+		if (old_month == 1)
+		{
+			rtnCode = Database.DeleteDataPLBal(PL_dt);
+		} // end if
+		foreach (DataRow PLBal in new_rows)
+		{
+			Database.UpdateDataPLBal(true, PLBal);
+		} // end foreach
 		progressBar1.Value = 100;
 		progressBar1.Visible = false;
 

@@ -232,8 +232,9 @@ namespace WindowsFormsApplication5
 
         /// <summary>
         /// Returns 1 on success and 0 when the file is not a balance sheet, the company differs, or
-        /// an account is unknown. Balances already stored for the report month are deleted before
-        /// rows are inserted, so an early return after that point leaves the month partly imported.
+        /// an account is unknown. The rows are kept until the whole report has been read; only
+        /// then are the balances already stored for the report month replaced, so an early return
+        /// leaves the month as it was.
         /// </summary>
         public int import_bs(string import_file)
         {
@@ -257,6 +258,8 @@ namespace WindowsFormsApplication5
             int IsFileRecF100 = 0;
             int f100Pos = 0;
             int IsFile100 = 0;
+            int IsOldMonth = 0;
+            System.Collections.Generic.List<DataRow> NewRows = new System.Collections.Generic.List<DataRow>();
 
 
             // check filename header
@@ -332,6 +335,7 @@ namespace WindowsFormsApplication5
             if (IsFile100 == 0)
             {
                 MessageBox.Show(DacMsgTxt[10, lang] + import_file + DacMsgTxt[11, lang]);
+                sr.Close();
                 return Status;
             }
 
@@ -341,6 +345,7 @@ namespace WindowsFormsApplication5
             if (CoName != this.myDataSetCoInfo.Tables[0].Rows[0].ItemArray[1].ToString().Trim())
             {
                 MessageBox.Show(DacMsgTxt[12, lang] + import_file + DacMsgTxt[13, lang]);
+                sr.Close();
                 return 0;
             }
             
@@ -395,10 +400,10 @@ namespace WindowsFormsApplication5
                         Status = Database.ReadDataBSBal2(WrkDate, ref this.myDataSetBSBal);
                         if (Status == 1)
                         {
-                            // Existing rows for that month are removed so that reimporting the
-                            // same month replaces its balances and does not add a second copy of
-                            // them.
-                            Status = Database.DeleteDataBSBal(WrkDate);
+                            // Existing rows for that month are removed after the report has been
+                            // read, so that reimporting the same month replaces its balances and
+                            // does not add a second copy of them.
+                            IsOldMonth = 1;
                         }
                     }
 
@@ -439,11 +444,11 @@ namespace WindowsFormsApplication5
                     // is likely because wide Big5 characters shift the layout.
                     if (COAcc_Name.Trim() == "當年 盈(虧)")
                     {
-                        WrkStr = line.Substring(61, 15);
+                        WrkStr = line.Substring(61, Math.Min(15, line.Length - 61));
                     }
                     else
                     {
-                        WrkStr = line.Substring(64, 15);
+                        WrkStr = line.Substring(64, Math.Min(15, line.Length - 64));
                     }
 
 
@@ -472,6 +477,7 @@ namespace WindowsFormsApplication5
                                 {
                                     MessageBox.Show(DacMsgTxt[14, lang] + COAcc_No + DacMsgTxt[15, lang] + CrLf + DacMsgTxt[16, lang]);
                                     this.progressBar1.Visible = false;
+                                    sr.Close();
                                     return 0;
 
                                 }
@@ -483,7 +489,7 @@ namespace WindowsFormsApplication5
                                 ProdMonthD[2] = WrkDate;
                                 ProdMonthD[3] = WrkMny;
                                 ProdMonthD[4] = CrtDate;
-                                Status = Database.UpdateDataBSBal(true, ProdMonthD);
+                                NewRows.Add(ProdMonthD);
                     
                                 this.RecNo++;
 
@@ -506,9 +512,11 @@ namespace WindowsFormsApplication5
                                 {
                                     this.progressBar1.Value = Convert.ToInt32(WrkMny);
                                 }
+                                // Capped at 100, because the estimated total may be smaller than
+                                // the file.
                                 if (WrkMny > 90)
                                 {
-                                    this.progressBar1.Value = Convert.ToInt32(WrkMny);
+                                    this.progressBar1.Value = Convert.ToInt32(Math.Min(WrkMny, 100));
                                 }
 
                             }
@@ -522,6 +530,14 @@ namespace WindowsFormsApplication5
 
             sr.Close();
 
+            if (IsOldMonth == 1)
+            {
+                Status = Database.DeleteDataBSBal(WrkDate);
+            }
+            foreach (DataRow ProdMonthD in NewRows)
+            {
+                Status = Database.UpdateDataBSBal(true, ProdMonthD);
+            }
 
             progressBar1.Value = 100;
             progressBar1.Visible = false;
