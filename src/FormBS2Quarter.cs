@@ -351,6 +351,14 @@ namespace WindowsFormsApplication5
                 MessageBox.Show(this.DacMsgTxt[8, lang]);
                 return;
             }
+            // The order and span of the periods are checked again, since textBox2 is not
+            // validated again when textBox1 is changed after it.
+            CancelEventArgs chk = new CancelEventArgs();
+            textBox2_Validating(textBox2, chk);
+            if (chk.Cancel)
+            {
+                return;
+            }
             t = Convert.ToInt32(ThisYear);
             // The period key is the year times 100 plus the quarter's last month (3, 6, 9 or 12).
             // The combo index picks the month, and index 0 or no selection keeps 3. For quarter 3
@@ -1844,16 +1852,10 @@ namespace WindowsFormsApplication5
 
                         for (i = 0; i <= n - 1; i++)
                         {
-                            // This first-quarter lookup tests each balance row against the keys in
-                            // PeriodCol, starting at index 1. The second-quarter lookup below
-                            // compares only with PeriodCol[2].
-                            for (int i1 = 1; i1 <= 12; i1++)
+                            if (PeriodCol[1] == this.myDataSetBSBal.Tables[0].Rows[i].ItemArray[2].ToString()) 
                             {
-                                if (PeriodCol[i1] == this.myDataSetBSBal.Tables[0].Rows[i].ItemArray[2].ToString()) 
-                                {
-                                    t1 += Convert.ToDouble(this.myDataSetBSBal.Tables[0].Rows[i].ItemArray[3]);
-                                    break;
-                                }
+                                t1 += Convert.ToDouble(this.myDataSetBSBal.Tables[0].Rows[i].ItemArray[3]);
+                                break;
                             }
                         }
                     }
@@ -1889,7 +1891,7 @@ namespace WindowsFormsApplication5
                     }
                     else
                     {
-                        s = s + this.myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + ",";
+                        s = s + "\"" + this.myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + "\",";
                     }
 
                     s = s + "\"" + String.Format("{0:#,0.00}", t1) + "\",";
@@ -2040,7 +2042,7 @@ namespace WindowsFormsApplication5
                     }
                     else
                     {
-                        s = s + this.myDataSetCOAcc.Tables[0].Rows[row_i3].ItemArray[1].ToString() + ",";
+                        s = s + "\"" + this.myDataSetCOAcc.Tables[0].Rows[row_i3].ItemArray[1].ToString() + "\",";
                     }
 
                     s = s + "\"" + String.Format("{0:#,0.00}", t1) + "\",";
@@ -2162,9 +2164,7 @@ namespace WindowsFormsApplication5
                     {
                         amt = ((this.ColTotal3[2] - this.ColTotal3[1]) / Math.Abs(this.ColTotal3[1])) * 100;
                     }
-                    // Here the percentage is written unquoted, so a value of 1,000.00 or more
-                    // splits into two CSV fields.
-                    s = s + String.Format("{0:#,0.00}", amt);
+                    s = s + "\"" + String.Format("{0:#,0.00}", amt) + "\"";
                     sw.WriteLine(s);
                     sw.WriteLine("");
 
@@ -2192,9 +2192,7 @@ namespace WindowsFormsApplication5
                     {
                         amt = (((this.ColTotal2[2] + this.ColTotal3[2]) - (ColTotal2[1] + ColTotal3[1])) / Math.Abs(ColTotal2[1] + ColTotal3[1])) * 100;
                     }
-                    // This percentage is also unquoted, with the same splitting effect for values
-                    // of 1,000 or more.
-                    s = s + String.Format("{0:#,0.00}", amt);
+                    s = s + "\"" + String.Format("{0:#,0.00}", amt) + "\"";
                     sw.WriteLine(s);
 
                     if (this.isRegSuccess == 0)

@@ -309,6 +309,14 @@ namespace WindowsFormsApplication5
                 MessageBox.Show(DacMsgTxt[8, lang]);
                 return;
             }
+            // The order and span of the periods are checked again, since textBox2 is not
+            // validated again when textBox1 is changed after it.
+            CancelEventArgs chk = new CancelEventArgs();
+            textBox2_Validating(textBox2, chk);
+            if (chk.Cancel)
+            {
+                return;
+            }
             int i1 = Convert.ToInt32(s1);
             // "YYYYMM" is stored with day "01" appended, for example "202312" becomes "20231201".
             // This is the key matched against the balance period column.
@@ -1643,13 +1651,10 @@ namespace WindowsFormsApplication5
                         max1 = myDataSetBSBal.Tables[0].Rows.Count;
                         for (int k = 0; k <= (max1 - 1); k++)
                         {
-                            for (int i1 = 1; i1 <= 12; i1++)
+                            if (PeriodCol[1] == myDataSetBSBal.Tables[0].Rows[k].ItemArray[2].ToString())
                             {
-                                if (PeriodCol[i1] == myDataSetBSBal.Tables[0].Rows[k].ItemArray[2].ToString())
-                                {
-                                    d1 = d1 + Convert.ToDouble(myDataSetBSBal.Tables[0].Rows[k].ItemArray[3]);
-                                    break;
-                                }
+                                d1 = d1 + Convert.ToDouble(myDataSetBSBal.Tables[0].Rows[k].ItemArray[3]);
+                                break;
                             }
                         }
                     }
@@ -1683,7 +1688,7 @@ namespace WindowsFormsApplication5
                     }
                     else
                     {
-                        s3 = s3 + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + ",";
+                        s3 = s3 + "\"" + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + "\",";
                     }
 
                     s3 = s3 + "\"" + string.Format("{0:#,0.00}", d1) + "\",";
@@ -1829,7 +1834,7 @@ namespace WindowsFormsApplication5
                     }
                     else
                     {
-                        s3 = s3 + myDataSetCOAcc.Tables[0].Rows[row_i3].ItemArray[1].ToString() + ",";
+                        s3 = s3 + "\"" + myDataSetCOAcc.Tables[0].Rows[row_i3].ItemArray[1].ToString() + "\",";
                     }
 
                     s3 = s3 + "\"" + string.Format("{0:#,0.00}", d1) + "\",";
@@ -1958,9 +1963,7 @@ namespace WindowsFormsApplication5
                         }
                     }
 
-                    // The percentage on the equity and combined total lines is written unquoted,
-                    // unlike the other figures.
-                    s1 = s1 + string.Format("{0:#,0.00}", d3);
+                    s1 = s1 + "\"" + string.Format("{0:#,0.00}", d3) + "\"";
                     file1.WriteLine(s1);
 
                     file1.WriteLine("");
@@ -1993,7 +1996,7 @@ namespace WindowsFormsApplication5
                         }
                     }
 
-                    s1 = s1 + string.Format("{0:#,0.00}", d3);
+                    s1 = s1 + "\"" + string.Format("{0:#,0.00}", d3) + "\"";
                     file1.WriteLine(s1);
 
                     if (isRegSuccess == 0)

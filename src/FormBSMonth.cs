@@ -199,6 +199,14 @@ PrintFont = SysFont8;
                 MessageBox.Show(DacMsgTxt[8, this.lang]);
                 return;
             }
+            // The order and span of the periods are checked again, since textBox2 is not
+            // validated again when textBox1 is changed after it.
+            CancelEventArgs chk = new CancelEventArgs();
+            textBox2_Validating(textBox2, chk);
+            if (chk.Cancel)
+            {
+                return;
+            }
 
             // pretocess
             int i;
@@ -1291,7 +1299,7 @@ PrintFont = SysFont8;
                                         }
                                         else
                                         {
-                                            CSV_Txt = CSV_Txt + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + ",";
+                                            CSV_Txt = CSV_Txt + "\"" + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + "\",";
                                         }
 
 
@@ -1400,7 +1408,7 @@ PrintFont = SysFont8;
                                         }
                                         else
                                         {
-                                            CSV_Txt = CSV_Txt + myDataSetCOAcc.Tables[0].Rows[row_i3].ItemArray[1].ToString() + ",";
+                                            CSV_Txt = CSV_Txt + "\"" + myDataSetCOAcc.Tables[0].Rows[row_i3].ItemArray[1].ToString() + "\",";
                                         }
 
                                         print_head2 = false;
@@ -1630,6 +1638,16 @@ PrintFont = SysFont8;
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // The print fonts, document and preview dialog belong to this form alone.
+                foreach (System.Drawing.Font font in new System.Drawing.Font[] { SysFont5, SysFont5Bold, SysFont6, SysFont6Bold, SysFont7, SysFont7Bold, SysFont8, SysFont8Bold, SysFont10, SysFont11, SysFont15 })
+                {
+                    font.Dispose();
+                }
+                popDocument.Dispose();
+                popPrintPreview.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -1433,7 +1433,7 @@ namespace WindowsFormsApplication5
                             }
                             else
                             {
-                                print_text = print_text + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + ",";
+                                print_text = print_text + "\"" + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + "\",";
                             }
                             print_text = print_text + "\"" + string.Format("{0:#,0.00}", Account1) + "\",";
                             print_text = print_text + "\"" + string.Format("{0:#,0.00}", Account2) + "\",";
@@ -1562,7 +1562,7 @@ namespace WindowsFormsApplication5
                             }
                             else
                             {
-                                print_text = print_text + myDataSetCOAcc.Tables[0].Rows[row_i3].ItemArray[1].ToString() + ",";
+                                print_text = print_text + "\"" + myDataSetCOAcc.Tables[0].Rows[row_i3].ItemArray[1].ToString() + "\",";
                             }
                             print_text = print_text + "\"" + string.Format("{0:#,0.00}", Account1) + "\",";
                             print_text = print_text + "\"" + string.Format("{0:#,0.00}", Account2) + "\",";

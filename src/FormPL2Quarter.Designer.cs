@@ -10,6 +10,16 @@ namespace WindowsFormsApplication5
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                // The print fonts, document and preview dialog belong to this form alone.
+                foreach (System.Drawing.Font font in new System.Drawing.Font[] { SysFont5, SysFont5Bold, SysFont6, SysFont6Bold, SysFont7, SysFont7Bold, SysFont8, SysFont8Bold, SysFont10, SysFont10Bold, SysFont11, SysFont15 })
+                {
+                    font.Dispose();
+                }
+                popDocument.Dispose();
+                popPrintPreview.Dispose();
+            }
             base.Dispose(disposing);
         }
 

@@ -334,11 +334,19 @@ namespace WindowsFormsApplication5
             string str1 = textBox1.Text;
             string str2 = textBox2.Text;
 
-            // Only emptiness is checked here. The 4-digit year format is enforced by the
-            // Validating handlers.
+            // Emptiness is checked here. The 4-digit year format is enforced by the Validating
+            // handlers.
             if (str1.Length == 0 || str2.Length == 0)
             {
                 MessageBox.Show(DacMsgTxt[8, lang]);
+                return;
+            }
+            // The order and span of the periods are checked again, since textBox2 is not
+            // validated again when textBox1 is changed after it.
+            CancelEventArgs chk = new CancelEventArgs();
+            textBox2_Validating(textBox2, chk);
+            if (chk.Cancel)
+            {
                 return;
             }
             // calcutat last 3 month and save to PeriodCol
@@ -1372,7 +1380,7 @@ namespace WindowsFormsApplication5
                     }
                     else
                     {
-                        ctext += myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + ",";
+                        ctext += "\"" + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + "\",";
                     }
 
                     // balance 1

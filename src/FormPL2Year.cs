@@ -278,6 +278,14 @@ namespace WindowsFormsApplication5
                 System.Windows.Forms.MessageBox.Show(MessageTexts[8, lang]);
                 return;
             }
+            // The order and span of the periods are checked again, since textBox2 is not
+            // validated again when textBox1 is changed after it.
+            System.ComponentModel.CancelEventArgs chk = new System.ComponentModel.CancelEventArgs();
+            textBox2_Validating(textBox2, chk);
+            if (chk.Cancel)
+            {
+                return;
+            }
             // Parses the text with no format check; the Validating handlers are what keep this to
             // six digits that form a valid year and month.
             YearEndi = System.Convert.ToInt32(YearEnd);
@@ -1236,7 +1244,7 @@ namespace WindowsFormsApplication5
                             {
                                 // Account names are written without quotes. A comma inside a name
                                 // would shift the columns after it.
-                                Source = Source + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + ",";
+                                Source = Source + "\"" + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + "\",";
                             }
                             //value
                             Source = Source + "\"" + string.Format("{0:#,0.00}", value1) + "\",";
@@ -1444,6 +1452,16 @@ namespace WindowsFormsApplication5
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // The print fonts, document and preview dialog belong to this form alone.
+                foreach (System.Drawing.Font font in new System.Drawing.Font[] { SysFont5, SysFont5Bold, SysFont6, SysFont6Bold, SysFont7, SysFont7Bold, SysFont8, SysFont8Bold, SysFont10, SysFont10Bold, SysFont11, SysFont15 })
+                {
+                    font.Dispose();
+                }
+                popDocument.Dispose();
+                popPrintPreview.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -286,6 +286,14 @@ namespace WindowsFormsApplication5
                 MessageBox.Show(DacMsgTxt[8, lang]);
                 return;
             }
+            // The order and span of the periods are checked again, since textBox2 is not
+            // validated again when textBox1 is changed after it.
+            CancelEventArgs chk = new CancelEventArgs();
+            textBox2_Validating(textBox2, chk);
+            if (chk.Cancel)
+            {
+                return;
+            }
 
             //構建期初
             wk3 = Convert.ToInt32(wk1);
@@ -713,6 +721,13 @@ namespace WindowsFormsApplication5
                     {
 
                         currentRow++;
+                        // A full page moves the total to the next one; row_i is not advanced and
+                        // wk_laccno keeps the income type, so the total is printed there.
+                        if (currentRow > PrintRowMax)
+                        {
+                            e.HasMorePages = true;
+                            return;
+                        }
                         Rowy = currentRow * PageSettings.mRowySpace;
                         
                         libp.DrawLine(e, PageSettings, Colx[1].mColx, Rowy - 0.05f, Colx[MonthMax].mColx + libp.calc_colSpace(e, PageSettings, 31), Rowy - 0.05f, 1);
@@ -1277,7 +1292,7 @@ namespace WindowsFormsApplication5
                                         }
                                         else {
 
-                                            wkprint = wkprint + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + ",";
+                                            wkprint = wkprint + "\"" + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + "\",";
                                         }
 
                                         FirstLine = false;

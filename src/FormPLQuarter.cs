@@ -1075,12 +1075,12 @@ namespace WindowsFormsApplication5
                         }
                         else
                         {
-                            text = text + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + ",";
+                            text = text + "\"" + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + "\",";
                         }
                     }
                     else
                     {
-                        text = text + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + ",";
+                        text = text + "\"" + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + "\",";
                     }
                     text = text + "\"" + row_val1.ToString("#,0.00") + "\",";
                     text = text + "\"" + row_val2.ToString("#,0.00") + "\",";
@@ -1224,6 +1224,16 @@ namespace WindowsFormsApplication5
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                // The print fonts, document and preview dialog belong to this form alone.
+                foreach (System.Drawing.Font font in new System.Drawing.Font[] { SysFont5, SysFont5Bold, SysFont6, SysFont6Bold, SysFont7, SysFont7Bold, SysFont8, SysFont8Bold, SysFont10, SysFont10Bold, SysFont11, SysFont15 })
+                {
+                    font.Dispose();
+                }
+                popDocument.Dispose();
+                popPrintPreview.Dispose();
             }
             base.Dispose(disposing);
         }

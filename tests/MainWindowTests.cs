@@ -195,7 +195,7 @@ namespace WindowsFormsApplication5.Tests
             Helper.Get<CheckBox>(report, "CSVChk").Checked = true;
             Helper.Call(report, "ok_but_Click");
             Assert.Equal("2,1,0", Reg("TrialCnt1, TrialCnt2, TrialWarn"));
-            Assert.Contains("4100,Sales,", File.ReadAllText("export\\PL_Month.CSV"));
+            Assert.Contains("4100,\"Sales, Local\",", File.ReadAllText("export\\PL_Month.CSV"));
             Helper.CloseAll();
 
             // Past 8 imports the next start sets the warning, the start after shows it.

@@ -102,7 +102,7 @@ namespace WindowsFormsApplication5.Tests
         public void ProfitAndLossByMonth()
         {
             string csv = Run(Open<FormPLMonth>("RPLbyMonthToolStripMenuItem_Click", "202402", "202403"), "PL_Month", 3);
-            Assert.Contains("4100,Sales,\"13,000.00\",\"14,000.00\",\"27,000.00\"", csv);
+            Assert.Contains("4100,\"Sales, Local\",\"13,000.00\",\"14,000.00\",\"27,000.00\"", csv);
             Assert.Contains(",NET INCOME,\"2,800.00\",\"3,300.00\",\"6,100.00\"", csv);
             Assert.Contains("\"Sunrise Trading Co.\"", csv);
         }
@@ -111,6 +111,7 @@ namespace WindowsFormsApplication5.Tests
         public void ProfitAndLossByQuarter()
         {
             string csv = Run(Open<FormPLQuarter>("RPLbyQuarterToolStripMenuItem_Click", "2024"), "PL_Quarter", 1);
+            Assert.Contains("4100,\"Sales, Local\",\"27,000.00\",\"0.00\",\"0.00\",\"0.00\",", csv);
             Assert.Contains(",Total Expenses,\"21,600.00\",\"0.00\",\"0.00\",\"0.00\",", csv);
             Assert.Contains(",NET INCOME,\"6,100.00\",\"0.00\",\"0.00\",\"0.00\",", csv);
         }
@@ -122,6 +123,7 @@ namespace WindowsFormsApplication5.Tests
             Helper.Get<ComboBox>(f, "comboBox2").SelectedIndex = 1;
             string csv = Run(f, "PL_2Quarter", 1);
             Assert.Contains("Account,Account Name,2024 Q1,2024 Q2,Percentage", csv);
+            Assert.Contains("4100,\"Sales, Local\",\"27,000.00\",\"0.00\",\"-100.00\"", csv);
             Assert.Contains(",Total Income,\"27,700.00\",\"0.00\",\"-100.00\"", csv);
         }
 
@@ -129,7 +131,7 @@ namespace WindowsFormsApplication5.Tests
         public void ProfitAndLossTwoYearEnds()
         {
             string csv = Run(Open<FormPL2Year>("RCPLbyYearToolStripMenuItem_Click", "202402", "202403"), "PL_2Year", 1);
-            Assert.Contains("4100,Sales,\"13,000.00\",\"27,000.00\",\"107.69\"", csv);
+            Assert.Contains("4100,\"Sales, Local\",\"13,000.00\",\"27,000.00\",\"107.69\"", csv);
             Assert.Contains(",NET INCOME,\"2,800.00\",\"6,100.00\",\"117.86\"", csv);
         }
 
@@ -137,6 +139,7 @@ namespace WindowsFormsApplication5.Tests
         public void BalanceSheetByMonth()
         {
             string csv = Run(Open<FormBSMonth>("RBSbyMonthtoolStripMenuItem_Click", "202402", "202403"), "BS_Month", 1);
+            Assert.Contains("1200,\"Receivable, Trade\",\"23,000.00\",\"24,000.00\",", csv);
             Assert.Contains(",Profit (Loss) Current Yr.,\"2,800.00\",\"3,300.00\",", csv);
             Assert.Contains(",Total Liabilities plus Equity,\"71,800.00\",\"75,300.00\",", csv);
         }
@@ -145,7 +148,8 @@ namespace WindowsFormsApplication5.Tests
         public void BalanceSheetByQuarter()
         {
             string csv = Run(Open<FormBSQuarter>("RBSbyQuarterToolStripMenuItem_Click", "2024"), "BS_Quarter", 1);
-            Assert.Contains("1100,Cash at Bank,\"51,300.00\",\"0.00\",\"0.00\",\"0.00\",", csv);
+            Assert.Contains("1100,\"Cash at Bank\",\"51,300.00\",\"0.00\",\"0.00\",\"0.00\",", csv);
+            Assert.Contains("1200,\"Receivable, Trade\",\"24,000.00\",\"0.00\",\"0.00\",\"0.00\",", csv);
             Assert.Contains(",Total Assets,\"75,300.00\",\"0.00\",\"0.00\",\"0.00\",", csv);
         }
 
@@ -156,13 +160,19 @@ namespace WindowsFormsApplication5.Tests
             Helper.Get<ComboBox>(f, "comboBox2").SelectedIndex = 1;
             string csv = Run(f, "BS_2Quarter", 1);
             Assert.Contains("Account,Account Name,2024 Q1,2024 Q2,Percentage", csv);
+            Assert.Contains("1200,\"Receivable, Trade\",\"24,000.00\",\"0.00\",\"-100.00\"", csv);
             Assert.Contains(",Total Assets,\"75,300.00\",\"0.00\",\"-100.00\"", csv);
         }
 
         [Fact]
         public void BalanceSheetTwoYearEnds()
         {
-            string csv = Run(Open<FormBS2Year>("RBSLbyYearToolStripMenuItem_Click", "202402", "202403"), "BS_2Year", 1);
+            FormBS2Year f = Open<FormBS2Year>("RBSLbyYearToolStripMenuItem_Click", "202402", "202403");
+            // A second row for an account and month counts once, as in the printed report.
+            Helper.Exec("INSERT INTO BSBal (AccNo, AccDesc1, PeriodMonth, AccBal) VALUES (@p0, @p1, @p2, 48800)", "1100", "Cash at Bank", "20240201");
+            string csv = Run(f, "BS_2Year", 1);
+            Assert.Contains("1100,\"Cash at Bank\",\"48,800.00\",\"51,300.00\",\"5.12\"", csv);
+            Assert.Contains("1200,\"Receivable, Trade\",\"23,000.00\",\"24,000.00\",\"4.35\"", csv);
             Assert.Contains(",Total Assets,\"71,800.00\",\"75,300.00\",\"4.87\"", csv);
             Assert.Contains(",Profit (Loss) Current Yr.,\"2,800.00\",\"3,300.00\",\"17.86\"", csv);
         }
@@ -226,15 +236,24 @@ namespace WindowsFormsApplication5.Tests
                 Assert.True(Refused(f, "textBox1", c.Format == "YYYY" ? "20x4" : "202413"), c.T.Name);
                 Assert.Equal(format, Helper.Messages.Last());
                 Assert.False(Refused(f, "textBox1", c.First), c.T.Name);
+                Helper.Get<CheckBox>(f, "CSVChk").Checked = true;
                 if (c.Before != null)
                 {
                     Assert.True(Refused(f, "textBox2", c.Before), c.T.Name);
+                    Assert.Equal("Warning: " + c.Name + " Invalid  !!!", Helper.Messages.Last());
+                    // The second box filled first, then the first one: OK checks the order.
+                    Helper.Get<TextBox>(f, "textBox1").Text = c.First;
+                    Helper.Call(f, "ok_but_Click");
                     Assert.Equal("Warning: " + c.Name + " Invalid  !!!", Helper.Messages.Last());
                 }
                 if (c.T == typeof(FormPLMonth) || c.T == typeof(FormBSMonth))
                 {
                     Refused(f, "textBox1", "202301");
                     Assert.True(Refused(f, "textBox2", "202401"), c.T.Name);
+                    Assert.Equal("Warning: " + c.Name + " cannot moer than 12 Months  !!!", Helper.Messages.Last());
+                    Helper.Get<TextBox>(f, "textBox2").Text = "202312";
+                    Helper.Get<TextBox>(f, "textBox1").Text = "202212";
+                    Helper.Call(f, "ok_but_Click");
                     Assert.Equal("Warning: " + c.Name + " cannot moer than 12 Months  !!!", Helper.Messages.Last());
                 }
                 f.Close();
