@@ -1242,8 +1242,8 @@ namespace WindowsFormsApplication5
                             }
                             else
                             {
-                                // Account names are written without quotes. A comma inside a name
-                                // would shift the columns after it.
+                                // Account names are quoted, so a comma inside a name stays in its
+                                // field.
                                 Source = Source + "\"" + myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[1].ToString() + "\",";
                             }
                             //value
