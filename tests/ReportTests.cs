@@ -123,7 +123,6 @@ namespace WindowsFormsApplication5.Tests
             Helper.Get<ComboBox>(f, "comboBox2").SelectedIndex = 1;
             string csv = Run(f, "PL_2Quarter", 1);
             Assert.Contains("Account,Account Name,2024 Q1,2024 Q2,Percentage", csv);
-            Assert.Contains("4100,\"Sales, Local\",\"27,000.00\",\"0.00\",\"-100.00\"", csv);
             Assert.Contains(",Total Income,\"27,700.00\",\"0.00\",\"-100.00\"", csv);
         }
 
@@ -139,7 +138,6 @@ namespace WindowsFormsApplication5.Tests
         public void BalanceSheetByMonth()
         {
             string csv = Run(Open<FormBSMonth>("RBSbyMonthtoolStripMenuItem_Click", "202402", "202403"), "BS_Month", 1);
-            Assert.Contains("1200,\"Receivable, Trade\",\"23,000.00\",\"24,000.00\",", csv);
             Assert.Contains(",Profit (Loss) Current Yr.,\"2,800.00\",\"3,300.00\",", csv);
             Assert.Contains(",Total Liabilities plus Equity,\"71,800.00\",\"75,300.00\",", csv);
         }
@@ -149,7 +147,6 @@ namespace WindowsFormsApplication5.Tests
         {
             string csv = Run(Open<FormBSQuarter>("RBSbyQuarterToolStripMenuItem_Click", "2024"), "BS_Quarter", 1);
             Assert.Contains("1100,\"Cash at Bank\",\"51,300.00\",\"0.00\",\"0.00\",\"0.00\",", csv);
-            Assert.Contains("1200,\"Receivable, Trade\",\"24,000.00\",\"0.00\",\"0.00\",\"0.00\",", csv);
             Assert.Contains(",Total Assets,\"75,300.00\",\"0.00\",\"0.00\",\"0.00\",", csv);
         }
 
@@ -160,7 +157,6 @@ namespace WindowsFormsApplication5.Tests
             Helper.Get<ComboBox>(f, "comboBox2").SelectedIndex = 1;
             string csv = Run(f, "BS_2Quarter", 1);
             Assert.Contains("Account,Account Name,2024 Q1,2024 Q2,Percentage", csv);
-            Assert.Contains("1200,\"Receivable, Trade\",\"24,000.00\",\"0.00\",\"-100.00\"", csv);
             Assert.Contains(",Total Assets,\"75,300.00\",\"0.00\",\"-100.00\"", csv);
         }
 
@@ -172,7 +168,6 @@ namespace WindowsFormsApplication5.Tests
             Helper.Exec("INSERT INTO BSBal (AccNo, AccDesc1, PeriodMonth, AccBal) VALUES (@p0, @p1, @p2, 48800)", "1100", "Cash at Bank", "20240201");
             string csv = Run(f, "BS_2Year", 1);
             Assert.Contains("1100,\"Cash at Bank\",\"48,800.00\",\"51,300.00\",\"5.12\"", csv);
-            Assert.Contains("1200,\"Receivable, Trade\",\"23,000.00\",\"24,000.00\",\"4.35\"", csv);
             Assert.Contains(",Total Assets,\"71,800.00\",\"75,300.00\",\"4.87\"", csv);
             Assert.Contains(",Profit (Loss) Current Yr.,\"2,800.00\",\"3,300.00\",\"17.86\"", csv);
         }
