@@ -216,13 +216,10 @@ namespace WindowsFormsApplication5
 		int i = 300;
 	        double p = 0;
 
-		string linetxt = "";
-
 		string col_1 = "";
 		string col_2 = "";
 		string col_3 = "";
 		string PL_dt = "";
-		string PL_acc_no = "";
 
 		double col_68 = 0;
 		DateTime ImportDateTime;

@@ -241,7 +241,6 @@ namespace WindowsFormsApplication5
             int Status = 0;					// db's status 
             int Cnt = 300;                   // record count 
             int RecCount = 0;               //  record count 
-            double W_Cent;					// progeress bar rename 	
             string WrkStr;
             string WrkStr2;                   // Work String
             string COAcc_No = "";					// Account Code  (string)

@@ -1670,7 +1670,6 @@ namespace WindowsFormsApplication5
             string filename = "export\\BS_2Quarter.CSV";
             string s1 = "";
             string s2 = "";
-            string s3 = "";
             string s4 = "";
 
             int i;

@@ -687,7 +687,6 @@ namespace WindowsFormsApplication5
 
             String str1 = "";
             int j;
-            int wk_col;
             bool FirstLine;
             double l_total = 0;
             int l_token = 1;
