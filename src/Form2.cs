@@ -105,7 +105,7 @@ namespace WindowsFormsApplication5
 	public int isRegSuccess;
 	public int RecNo;
 
-	private void Form1_Load(object sender, EventArgs e)
+	private void Form2_Load(object sender, EventArgs e)
         {
             Database = new WindowsFormsApplication5.Models.DatabaseAccess();
             Utilities = new WindowsFormsApplication5.Models.XmlSettingsHelper();
@@ -133,13 +133,13 @@ namespace WindowsFormsApplication5
 			{
 				System.Windows.Forms.MessageBox.Show(DacMsgTxt[17, lang]);
 			} // end if
-        } // End of private void Form1_Load()
+        } // End of private void Form2_Load()
 
-	private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+	private void Form2_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closing this form brings the calling form back.
             this.Form0.Show();
-        } // End of private void Form1_FormClosing
+        } // End of private void Form2_FormClosing
 
 	
 	private void button1_Click(object sender, EventArgs e)
@@ -479,7 +479,7 @@ namespace WindowsFormsApplication5
 		if (this.isRegSuccess == 0)
         	{
 			rtnCode = this.Database.ReadDataRegistration(ref this.myDataSetRegistration);
-                       // Only rows whose column 7 is 0 are counted; Form1_Load warns when column 7
+                       // Only rows whose column 7 is 0 are counted; Form2_Load warns when column 7
                        // is 1.
                        if (rtnCode == 1 && (int)this.myDataSetRegistration.Tables[0].Rows[0].ItemArray[7] == 0)
                        {

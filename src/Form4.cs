@@ -95,7 +95,7 @@ namespace WindowsFormsApplication5
         public int isRegSuccess;
         public int RecNo;
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void Form4_Load(object sender, EventArgs e)
         {
 
             Database = new Models.DatabaseAccess();
@@ -137,7 +137,7 @@ namespace WindowsFormsApplication5
 
         }
 
-        private void Form1_FormClosing(object sender, FormClosingEventArgs e)
+        private void Form4_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.Form0.Show();
         }
