@@ -39,7 +39,7 @@ namespace WindowsFormsApplication5
         /// The first index is a message id and the second is lang, which takes the values 1, 2 or
         /// 3. Index 0 is never filled in either dimension.
         /// </summary>
-        public string[,] MessageTexts = new string[41, 4];
+        public string[,] DacMsgTxt = new string[41, 4];
 
         public string CrLf = "\r\n";
 
@@ -119,133 +119,133 @@ namespace WindowsFormsApplication5
 
             this.Form0 = Form0;
 
-            MessageTexts[1, 1] = "Balance Sheet Year";
-            MessageTexts[1, 2] = "資產負債表 年份";
-            MessageTexts[1, 3] = "資產負债表 年份";
+            DacMsgTxt[1, 1] = "Balance Sheet Year";
+            DacMsgTxt[1, 2] = "資產負債表 年份";
+            DacMsgTxt[1, 3] = "資產負债表 年份";
 
-            MessageTexts[2, 1] = "";
-            MessageTexts[2, 2] = "";
-            MessageTexts[2, 3] = "";
+            DacMsgTxt[2, 1] = "";
+            DacMsgTxt[2, 2] = "";
+            DacMsgTxt[2, 3] = "";
 
-            MessageTexts[3, 1] = "OK";
-            MessageTexts[3, 2] = "確定";
-            MessageTexts[3, 3] = "确定";
+            DacMsgTxt[3, 1] = "OK";
+            DacMsgTxt[3, 2] = "確定";
+            DacMsgTxt[3, 3] = "确定";
 
-            MessageTexts[4, 1] = "Exit";
-            MessageTexts[4, 2] = "離開";
-            MessageTexts[4, 3] = "离开";
+            DacMsgTxt[4, 1] = "Exit";
+            DacMsgTxt[4, 2] = "離開";
+            DacMsgTxt[4, 3] = "离开";
 
-            MessageTexts[5, 1] = "Print Preview";
-            MessageTexts[5, 2] = "預覽列印";
-            MessageTexts[5, 3] = "预览列印";
+            DacMsgTxt[5, 1] = "Print Preview";
+            DacMsgTxt[5, 2] = "預覽列印";
+            DacMsgTxt[5, 3] = "预览列印";
 
-            MessageTexts[6, 1] = "Export CSV";
-            MessageTexts[6, 2] = "匯出 CSV";
-            MessageTexts[6, 3] = "汇出 CSV";
+            DacMsgTxt[6, 1] = "Export CSV";
+            DacMsgTxt[6, 2] = "匯出 CSV";
+            DacMsgTxt[6, 3] = "汇出 CSV";
 
-            MessageTexts[7, 1] = "Include Chart";
-            MessageTexts[7, 2] = "印圖表";
-            MessageTexts[7, 3] = "印图表";
+            DacMsgTxt[7, 1] = "Include Chart";
+            DacMsgTxt[7, 2] = "印圖表";
+            DacMsgTxt[7, 3] = "印图表";
 
-            MessageTexts[8, 1] = "Warning: BS Year missing  !!!";
-            MessageTexts[8, 2] = "警告：沒有資產負債表 年份  !!!";
-            MessageTexts[8, 3] = "警告：没有資產負债表 年份  !!!";
+            DacMsgTxt[8, 1] = "Warning: BS Year missing  !!!";
+            DacMsgTxt[8, 2] = "警告：沒有資產負債表 年份  !!!";
+            DacMsgTxt[8, 3] = "警告：没有資產負债表 年份  !!!";
 
-            MessageTexts[9, 1] = "Warning: No Copmany Data  !!!";
-            MessageTexts[9, 2] = "警告：沒有公司資料  !!!";
-            MessageTexts[9, 3] = "警告：没有公司资料  !!!";
+            DacMsgTxt[9, 1] = "Warning: No Copmany Data  !!!";
+            DacMsgTxt[9, 2] = "警告：沒有公司資料  !!!";
+            DacMsgTxt[9, 3] = "警告：没有公司资料  !!!";
 
-            MessageTexts[10, 1] = "Input YYYY format";
-            MessageTexts[10, 2] = "輸入 YYYY 格式";
-            MessageTexts[10, 3] = "输入 YYYY 格式";
+            DacMsgTxt[10, 1] = "Input YYYY format";
+            DacMsgTxt[10, 2] = "輸入 YYYY 格式";
+            DacMsgTxt[10, 3] = "输入 YYYY 格式";
 
-            MessageTexts[11, 1] = "Warning: Pleae Input YYYY format  !!!";
-            MessageTexts[11, 2] = "警告：請輸入 YYYY 格式  !!!";
-            MessageTexts[11, 3] = "警告：请输入 YYYY 格式  !!!";
+            DacMsgTxt[11, 1] = "Warning: Pleae Input YYYY format  !!!";
+            DacMsgTxt[11, 2] = "警告：請輸入 YYYY 格式  !!!";
+            DacMsgTxt[11, 3] = "警告：请输入 YYYY 格式  !!!";
 
-            MessageTexts[12, 1] = "";
-            MessageTexts[12, 2] = "";
-            MessageTexts[12, 3] = "";
+            DacMsgTxt[12, 1] = "";
+            DacMsgTxt[12, 2] = "";
+            DacMsgTxt[12, 3] = "";
 
-            MessageTexts[13, 1] = "Warning: BS Year Invalid  !!!";
-            MessageTexts[13, 2] = "警告：資產負債表 年份 不正確  !!!";
-            MessageTexts[13, 3] = "警告：資產負债表 年份 不正确  !!!";
+            DacMsgTxt[13, 1] = "Warning: BS Year Invalid  !!!";
+            DacMsgTxt[13, 2] = "警告：資產負債表 年份 不正確  !!!";
+            DacMsgTxt[13, 3] = "警告：資產負债表 年份 不正确  !!!";
 
-            MessageTexts[14, 1] = "";
-            MessageTexts[14, 2] = "";
-            MessageTexts[14, 3] = "";
+            DacMsgTxt[14, 1] = "";
+            DacMsgTxt[14, 2] = "";
+            DacMsgTxt[14, 3] = "";
 
-            MessageTexts[15, 1] = "Balance Sheet As At - Quarter";
-            MessageTexts[15, 2] = "資產負債表 截至 - 季";
-            MessageTexts[15, 3] = "资产负债表 截至 - 季";
+            DacMsgTxt[15, 1] = "Balance Sheet As At - Quarter";
+            DacMsgTxt[15, 2] = "資產負債表 截至 - 季";
+            DacMsgTxt[15, 3] = "资产负债表 截至 - 季";
 
-            MessageTexts[16, 1] = "Account";
-            MessageTexts[16, 2] = "帳戶編號";
-            MessageTexts[16, 3] = "帐户编号";
+            DacMsgTxt[16, 1] = "Account";
+            DacMsgTxt[16, 2] = "帳戶編號";
+            DacMsgTxt[16, 3] = "帐户编号";
 
-            MessageTexts[17, 1] = "Account Name";
-            MessageTexts[17, 2] = "帳戶名稱";
-            MessageTexts[17, 3] = "帐户名称";
+            DacMsgTxt[17, 1] = "Account Name";
+            DacMsgTxt[17, 2] = "帳戶名稱";
+            DacMsgTxt[17, 3] = "帐户名称";
 
-            MessageTexts[18, 1] = "Total Assets";
-            MessageTexts[18, 2] = "總資產";
-            MessageTexts[18, 3] = "总资产";
+            DacMsgTxt[18, 1] = "Total Assets";
+            DacMsgTxt[18, 2] = "總資產";
+            DacMsgTxt[18, 3] = "总资产";
 
-            MessageTexts[19, 1] = "Total Liabilities";
-            MessageTexts[19, 2] = "總負債";
-            MessageTexts[19, 3] = "总负债";
+            DacMsgTxt[19, 1] = "Total Liabilities";
+            DacMsgTxt[19, 2] = "總負債";
+            DacMsgTxt[19, 3] = "总负债";
 
-            MessageTexts[20, 1] = "Total Equity";
-            MessageTexts[20, 2] = "總股本";
-            MessageTexts[20, 3] = "总股本";
+            DacMsgTxt[20, 1] = "Total Equity";
+            DacMsgTxt[20, 2] = "總股本";
+            DacMsgTxt[20, 3] = "总股本";
 
-            MessageTexts[21, 1] = "Profit (Loss) Current Yr.";
-            MessageTexts[21, 2] = "本年盈利（虧損）";
-            MessageTexts[21, 3] = "本年盈利（亏损）";
+            DacMsgTxt[21, 1] = "Profit (Loss) Current Yr.";
+            DacMsgTxt[21, 2] = "本年盈利（虧損）";
+            DacMsgTxt[21, 3] = "本年盈利（亏损）";
 
-            MessageTexts[22, 1] = "CSV File ";
-            MessageTexts[22, 2] = "CSV 檔案 ";
-            MessageTexts[22, 3] = "CSV 档案 ";
+            DacMsgTxt[22, 1] = "CSV File ";
+            DacMsgTxt[22, 2] = "CSV 檔案 ";
+            DacMsgTxt[22, 3] = "CSV 档案 ";
 
-            MessageTexts[23, 1] = " was saved !!!";
-            MessageTexts[23, 2] = " 已經儲存";
-            MessageTexts[23, 3] = " 已经储存";
+            DacMsgTxt[23, 1] = " was saved !!!";
+            DacMsgTxt[23, 2] = " 已經儲存";
+            DacMsgTxt[23, 3] = " 已经储存";
 
-            MessageTexts[24, 1] = "Total Liabilities plus Equity";
-            MessageTexts[24, 2] = "總負債 加 總股本";
-            MessageTexts[24, 3] = "总负债 加 总股本";
+            DacMsgTxt[24, 1] = "Total Liabilities plus Equity";
+            DacMsgTxt[24, 2] = "總負債 加 總股本";
+            DacMsgTxt[24, 3] = "总负债 加 总股本";
 
-            MessageTexts[25, 1] = "Percentage";
-            MessageTexts[25, 2] = "百分比";
-            MessageTexts[25, 3] = "百分比";
+            DacMsgTxt[25, 1] = "Percentage";
+            DacMsgTxt[25, 2] = "百分比";
+            DacMsgTxt[25, 3] = "百分比";
 
-            MessageTexts[26, 1] = "Quarter 1";
-            MessageTexts[26, 2] = "季 1";
-            MessageTexts[26, 3] = "季 1";
+            DacMsgTxt[26, 1] = "Quarter 1";
+            DacMsgTxt[26, 2] = "季 1";
+            DacMsgTxt[26, 3] = "季 1";
 
-            MessageTexts[27, 1] = "Quarter 2";
-            MessageTexts[27, 2] = "季 2";
-            MessageTexts[27, 3] = "季 2";
+            DacMsgTxt[27, 1] = "Quarter 2";
+            DacMsgTxt[27, 2] = "季 2";
+            DacMsgTxt[27, 3] = "季 2";
 
-            MessageTexts[28, 1] = "Quarter 3";
-            MessageTexts[28, 2] = "季 3";
-            MessageTexts[28, 3] = "季 3";
+            DacMsgTxt[28, 1] = "Quarter 3";
+            DacMsgTxt[28, 2] = "季 3";
+            DacMsgTxt[28, 3] = "季 3";
 
-            MessageTexts[29, 1] = "Quarter 4";
-            MessageTexts[29, 2] = "季 4";
-            MessageTexts[29, 3] = "季 4";
+            DacMsgTxt[29, 1] = "Quarter 4";
+            DacMsgTxt[29, 2] = "季 4";
+            DacMsgTxt[29, 3] = "季 4";
 
-            MessageTexts[30, 1] = " Q";
-            MessageTexts[30, 2] = " 季";
-            MessageTexts[30, 3] = " 季";
+            DacMsgTxt[30, 1] = " Q";
+            DacMsgTxt[30, 2] = " 季";
+            DacMsgTxt[30, 3] = " 季";
 
-            MessageTexts[31, 1] = "Warning: Paper Size Problem , Please check  !!!";
-            MessageTexts[31, 2] = "警告：紙張大小問題, 請檢查 !!!";
-            MessageTexts[31, 3] = "警告：纸张大小问题, 请检查  !!!";
+            DacMsgTxt[31, 1] = "Warning: Paper Size Problem , Please check  !!!";
+            DacMsgTxt[31, 2] = "警告：紙張大小問題, 請檢查 !!!";
+            DacMsgTxt[31, 3] = "警告：纸张大小问题, 请检查  !!!";
 
-            MessageTexts[32, 1] = "Warning: Please Registration First  !!!";
-            MessageTexts[32, 2] = "警告：請先註冊 !!!";
-            MessageTexts[32, 3] = "警告：请先注册 !!!";
+            DacMsgTxt[32, 1] = "Warning: Please Registration First  !!!";
+            DacMsgTxt[32, 2] = "警告：請先註冊 !!!";
+            DacMsgTxt[32, 3] = "警告：请先注册 !!!";
 
 
             // PrintPage can be raised several times per job. BeginPrint resets the paging state
@@ -284,17 +284,17 @@ namespace WindowsFormsApplication5
             Database.ReadConfig();
             Database.connectdb();
 
-            // lang is used as the second index into MessageTexts, so the setting must be 1, 2 or
+            // lang is used as the second index into DacMsgTxt, so the setting must be 1, 2 or
             // 3. A missing or non-numeric value throws here.
             lang = Convert.ToInt32(XmlConfig.ReadValueFromXML("DDR.xml", "lang"));
             ChartChkSel = Convert.ToInt32(XmlConfig.ReadValueFromXML("DDR.xml", "ChartChkSel"));
 
-            label1.Text = MessageTexts[1, lang];
-            ok_but.Text = MessageTexts[3, lang];
-            cancel_but.Text = MessageTexts[4, lang];
-            PreviewChk.Text = MessageTexts[5, lang];
-            CSVChk.Text = MessageTexts[6, lang];
-            ChartChk.Text = MessageTexts[7, lang];
+            label1.Text = DacMsgTxt[1, lang];
+            ok_but.Text = DacMsgTxt[3, lang];
+            cancel_but.Text = DacMsgTxt[4, lang];
+            PreviewChk.Text = DacMsgTxt[5, lang];
+            CSVChk.Text = DacMsgTxt[6, lang];
+            ChartChk.Text = DacMsgTxt[7, lang];
 
             textBox1.Text = "";
             PreviewChk.Checked = true;
@@ -330,7 +330,7 @@ namespace WindowsFormsApplication5
             periodStr = textBox1.Text;
             if (periodStr.Length == 0)
             {
-                MessageBox.Show(MessageTexts[8, lang]);
+                MessageBox.Show(DacMsgTxt[8, lang]);
                 return;
             }
             // Convert.ToInt32 throws on text that is not a number. Only the Validating handler
@@ -361,7 +361,7 @@ namespace WindowsFormsApplication5
             // empty table has to stop the report here.
             if (myDataSetCoInfo.Tables[0].Rows.Count == 0)
             {
-                MessageBox.Show(MessageTexts[9, lang]);
+                MessageBox.Show(DacMsgTxt[9, lang]);
                 return;
             }
             // Both the print pass and the CSV pass walk the chart of accounts using row_i and
@@ -398,7 +398,7 @@ namespace WindowsFormsApplication5
 
         private void textBox1_Enter(object sender, EventArgs e)
         {
-            StatusBar.Text = MessageTexts[10, lang];
+            StatusBar.Text = DacMsgTxt[10, lang];
             if (textBox1.Text.Length > 0)
             {
                 textBox1.SelectionStart = 0;
@@ -424,7 +424,7 @@ namespace WindowsFormsApplication5
                 // Cancelling keeps focus in the box until a valid year or an empty value is
                 // entered.
                 e.Cancel = true;
-                MessageBox.Show(MessageTexts[11, lang]);
+                MessageBox.Show(DacMsgTxt[11, lang]);
                 return;
             }
 
@@ -438,7 +438,7 @@ namespace WindowsFormsApplication5
             catch (FormatException)
             {
                 e.Cancel = true;
-                MessageBox.Show(MessageTexts[11, lang]);
+                MessageBox.Show(DacMsgTxt[11, lang]);
                 return;
             }
 
@@ -588,7 +588,7 @@ namespace WindowsFormsApplication5
             if (PrintRowMax < 15)
             {
                 e.HasMorePages = false;
-                MessageBox.Show(MessageTexts[31, lang]);
+                MessageBox.Show(DacMsgTxt[31, lang]);
                 return;
             }
 
@@ -651,7 +651,7 @@ namespace WindowsFormsApplication5
                         libp.DrawLine(e, PageSettings, Colx[1].mColx, Rowy - 0.05f, Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy - 0.05f, 1);
                         if (account_type == "Asset")
                         {
-                            text = new formatPrintText(MessageTexts[18, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
+                            text = new formatPrintText(DacMsgTxt[18, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
                             PrintText(e, text);
                             for (int i = 1; i <= noYear; i++)
                             {
@@ -659,7 +659,7 @@ namespace WindowsFormsApplication5
                                 PrintText(e, text);
 
                                 yr = PeriodCol[i].Substring(0, 4);
-                                yr = yr + MessageTexts[30, lang];
+                                yr = yr + DacMsgTxt[30, lang];
                                 // The quarter number is the month divided by 3. For example,
                                 // "20230901" gives month 09 / 3 = 3, so the label is "2023 Q3".
                                 yr = yr + (Convert.ToInt32(PeriodCol[i].Substring(4, 2)) / 3).ToString().Trim();
@@ -671,7 +671,7 @@ namespace WindowsFormsApplication5
                         }
                         if (account_type == "Liability")
                         {
-                            text = new formatPrintText(MessageTexts[19, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
+                            text = new formatPrintText(DacMsgTxt[19, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
                             PrintText(e, text);
                             for (int i = 1; i <= noYear; i++)
                             {
@@ -810,7 +810,7 @@ namespace WindowsFormsApplication5
                     currentRow = currentRow + 2;
                     Rowy = currentRow * PageSettings.mRowySpace;
                     libp.DrawLine(e, PageSettings, Colx[1].mColx, Rowy - 0.05f, Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy - 0.05f, 1);
-                    text = new formatPrintText(MessageTexts[19, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
+                    text = new formatPrintText(DacMsgTxt[19, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
                     PrintText(e, text);
                     for (int i = 1; i <= noYear; i++)
                     {
@@ -1030,7 +1030,7 @@ namespace WindowsFormsApplication5
                 }
                 text = new formatPrintText("", PageSettings.mTextFont, 0, Rowy);
                 PrintText(e, text);
-                text = new formatPrintText(MessageTexts[21, lang], PageSettings.mTextFont, libp.calc_colSpace(e, PageSettings, 11), Rowy);
+                text = new formatPrintText(DacMsgTxt[21, lang], PageSettings.mTextFont, libp.calc_colSpace(e, PageSettings, 11), Rowy);
                 PrintText(e, text);
 
                 text = new formatPrintText((string.Format("{0:#,0.00}", Account1).ToString()).PadLeft(Colx[1].mColWidth), PageSettings.mTextFont, Colx[1].mColx, Rowy);
@@ -1054,7 +1054,7 @@ namespace WindowsFormsApplication5
                 currentRow = currentRow + 2;
                 Rowy = currentRow * PageSettings.mRowySpace;
                 libp.DrawLine(e, PageSettings, Colx[1].mColx, Rowy - 0.05f, Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy - 0.05f, 1);
-                text = new formatPrintText(MessageTexts[20, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
+                text = new formatPrintText(DacMsgTxt[20, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
                 PrintText(e, text);
                 for (int i = 1; i <= noYear; i++)
                 {
@@ -1067,7 +1067,7 @@ namespace WindowsFormsApplication5
                 currentRow = currentRow + 2;
                 Rowy = currentRow * PageSettings.mRowySpace;
                 libp.DrawLine(e, PageSettings, Colx[1].mColx, Rowy - 0.05f, Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy - 0.05f, 1);
-                text = new formatPrintText(MessageTexts[24, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
+                text = new formatPrintText(DacMsgTxt[24, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
                 PrintText(e, text);
                 for (int i = 1; i <= noYear; i++)
                 {
@@ -1196,7 +1196,7 @@ namespace WindowsFormsApplication5
             // Line 2
             currentRow = currentRow + 1;
             Rowy = currentRow * PageSettings.mRowySpace;
-            print_text = MessageTexts[15, lang];
+            print_text = DacMsgTxt[15, lang];
             xPos = libp.CenterText(e, PageSettings, print_text, PageSettings.mTextFont);
             text = new formatPrintText(print_text, PrintFontBold, xPos, Rowy);
             PrintText(e, text);
@@ -1206,10 +1206,10 @@ namespace WindowsFormsApplication5
             Rowy = currentRow * PageSettings.mRowySpace;
 
             // Line 4
-            print_text = MessageTexts[16, lang];
+            print_text = DacMsgTxt[16, lang];
             text = new formatPrintText(print_text, PageSettings.mTextFont, 0, Rowy);
             PrintText(e, text);
-            print_text = MessageTexts[17, lang];
+            print_text = DacMsgTxt[17, lang];
             text = new formatPrintText(print_text, PageSettings.mTextFont, libp.calc_colSpace(e, PageSettings, 11), Rowy);
             PrintText(e, text);
             for (int i = 1; i <= noYear; i++)
@@ -1220,7 +1220,7 @@ namespace WindowsFormsApplication5
                     break;
                 }
                 print_text = PeriodCol[i].Substring(0, 4);
-                print_text = print_text + MessageTexts[30, lang];
+                print_text = print_text + DacMsgTxt[30, lang];
                 print_text = print_text + (Convert.ToInt32(PeriodCol[i].Substring(4, 2)) / 3).ToString().Trim();
                 print_text = XmlConfig.PadLeftEx(print_text, Colx[i].mColWidth);
                 text = new formatPrintText(print_text, PageSettings.mTextFont, Colx[i].mColx, Rowy);
@@ -1304,12 +1304,12 @@ namespace WindowsFormsApplication5
                     }
                 }
 
-                print_text = MessageTexts[15, lang]; // Balance Sheet As At - Quarter
+                print_text = DacMsgTxt[15, lang]; // Balance Sheet As At - Quarter
                 writer.WriteLine(print_text);
                 writer.WriteLine("");
 
-                print_text = MessageTexts[16, lang] + ",";
-                print_text = print_text + MessageTexts[17, lang] + ","; ;
+                print_text = DacMsgTxt[16, lang] + ",";
+                print_text = print_text + DacMsgTxt[17, lang] + ","; ;
                 for (int i = 1; i <= noYear; i++)
                 {
                     if (PeriodCol[i] == null)
@@ -1317,7 +1317,7 @@ namespace WindowsFormsApplication5
                         break;
                     }
                     print_text = print_text + PeriodCol[i].Substring(0, 4);
-                    print_text = print_text + MessageTexts[30, lang];
+                    print_text = print_text + DacMsgTxt[30, lang];
                     print_text = print_text + (Convert.ToInt32(PeriodCol[i].Substring(4, 2)) / 3).ToString().Trim() + ",";
                 }
                 writer.WriteLine(print_text);
@@ -1341,7 +1341,7 @@ namespace WindowsFormsApplication5
                             if (account_type == "Asset")
                             {
                                 print_text = ",";
-                                print_text = print_text + MessageTexts[18, lang]; // Total Assets
+                                print_text = print_text + DacMsgTxt[18, lang]; // Total Assets
                                 print_text = print_text + ",";
                                 for (int i = 1; i <= noYear; i++)
                                 {
@@ -1353,7 +1353,7 @@ namespace WindowsFormsApplication5
                             if (account_type == "Liability")
                             {
                                 print_text = ",";
-                                print_text = print_text + MessageTexts[19, lang]; // Total Liabilities
+                                print_text = print_text + DacMsgTxt[19, lang]; // Total Liabilities
                                 print_text = print_text + ",";
                                 for (int i = 1; i <= noYear; i++)
                                 {
@@ -1466,7 +1466,7 @@ namespace WindowsFormsApplication5
                     if (account_type == "Liability")
                     {
                         print_text = ",";
-                        print_text = print_text + MessageTexts[19, lang]; // Total Liabilities 
+                        print_text = print_text + DacMsgTxt[19, lang]; // Total Liabilities 
                         print_text = print_text + ",";
                         for (int i = 1; i <= noYear; i++)
                         {
@@ -1639,7 +1639,7 @@ namespace WindowsFormsApplication5
                     }
 
                     print_text = ",";
-                    print_text = print_text + MessageTexts[21, lang] + ","; //  Profit (Loss) Current Yr. 
+                    print_text = print_text + DacMsgTxt[21, lang] + ","; //  Profit (Loss) Current Yr. 
                     print_text = print_text + "\"" + string.Format("{0:#,0.00}", Account1) + "\",";
                     print_text = print_text + "\"" + string.Format("{0:#,0.00}", Account2) + "\",";
                     print_text = print_text + "\"" + string.Format("{0:#,0.00}", Account3) + "\",";
@@ -1652,7 +1652,7 @@ namespace WindowsFormsApplication5
                     ColTotal3[4] = ColTotal3[4] + Account4;
 
                     print_text = ",";
-                    print_text = print_text + MessageTexts[20, lang] + ","; //  Total Equity
+                    print_text = print_text + DacMsgTxt[20, lang] + ","; //  Total Equity
                     for (int i = 1; i <= noYear; i++)
                     {
                         print_text = print_text + "\"" + string.Format("{0:#,0.00}", ColTotal3[i]) + "\",";
@@ -1662,7 +1662,7 @@ namespace WindowsFormsApplication5
                     account_type = "";
 
                     print_text = ",";
-                    print_text = print_text + MessageTexts[24, lang] + ","; //  Total Liabilities plus Equity
+                    print_text = print_text + DacMsgTxt[24, lang] + ","; //  Total Liabilities plus Equity
                     for (int i = 1; i <= noYear; i++)
                     {
                         print_text = print_text + "\"" + string.Format("{0:#,0.00}", ColTotal2[i] + ColTotal3[i]) + "\",";
@@ -1701,7 +1701,7 @@ namespace WindowsFormsApplication5
                 }
             }
 
-            MessageBox.Show(MessageTexts[22, lang] + CSVfile + MessageTexts[23, lang]);
+            MessageBox.Show(DacMsgTxt[22, lang] + CSVfile + DacMsgTxt[23, lang]);
         }
 
         /// <summary>
@@ -1726,9 +1726,9 @@ namespace WindowsFormsApplication5
                 cmpyname = myDataSetCoInfo.Tables[0].Rows[0].ItemArray[1].ToString();
             }
             BSchart1.Titles.Add(cmpyname); // Show Company Name for registered Version
-            BSchart1.Titles.Add(MessageTexts[15, lang]); // Balance Sheet As At - Quarter
+            BSchart1.Titles.Add(DacMsgTxt[15, lang]); // Balance Sheet As At - Quarter
 
-            Series BSseries1 = new Series(MessageTexts[18, lang]); // Total Assets
+            Series BSseries1 = new Series(DacMsgTxt[18, lang]); // Total Assets
             for (int i = 1; i < seriesArray.Length; i++)
             {
                 if (seriesArray[i] == null)
@@ -1740,7 +1740,7 @@ namespace WindowsFormsApplication5
             BSseries1.ChartType = SeriesChartType.Column;
             BSchart1.Series.Add(BSseries1);
 
-            Series BSseries2 = new Series(MessageTexts[19, lang]); // Total Liabilities
+            Series BSseries2 = new Series(DacMsgTxt[19, lang]); // Total Liabilities
             for (int i = 1; i < seriesArray.Length; i++)
             {
                 if (seriesArray[i] == null)
@@ -1752,7 +1752,7 @@ namespace WindowsFormsApplication5
             BSseries2.ChartType = SeriesChartType.Column;
             BSchart1.Series.Add(BSseries2);
 
-            Series BSseries3 = new Series(MessageTexts[21, lang]); // Profit (Loss) Current Yr.
+            Series BSseries3 = new Series(DacMsgTxt[21, lang]); // Profit (Loss) Current Yr.
             for (int i = 1; i < seriesArray.Length; i++)
             {
                 if (seriesArray[i] == null)

@@ -23,7 +23,7 @@ namespace WindowsFormsApplication5
         public static int noYear = 2; 
         public static int MonthMax = 12 * noYear;
 
-        public string[,] MessageTexts = new string[31, 4];
+        public string[,] DacMsgTxt = new string[31, 4];
         public string CrLf = "\r\n";
 
         public formatColX[] Colx = new formatColX[noYear + 1];
@@ -79,109 +79,109 @@ namespace WindowsFormsApplication5
         {
             InitializeComponent();
             this.Form0 = Form0;
-            MessageTexts[1, 1] = "P && L Year End 1";
-            MessageTexts[1, 2] = "損益表 年結 1";
-            MessageTexts[1, 3] = "损益表 年结 1";
+            DacMsgTxt[1, 1] = "P && L Year End 1";
+            DacMsgTxt[1, 2] = "損益表 年結 1";
+            DacMsgTxt[1, 3] = "损益表 年结 1";
 
-            MessageTexts[2, 1] = "P && L Year End 2";
-            MessageTexts[2, 2] = "損益表 年結 2";
-            MessageTexts[2, 3] = "损益表 年结 2";
+            DacMsgTxt[2, 1] = "P && L Year End 2";
+            DacMsgTxt[2, 2] = "損益表 年結 2";
+            DacMsgTxt[2, 3] = "损益表 年结 2";
 
-            MessageTexts[3, 1] = "OK";
-            MessageTexts[3, 2] = "確定";
-            MessageTexts[3, 3] = "确定";
+            DacMsgTxt[3, 1] = "OK";
+            DacMsgTxt[3, 2] = "確定";
+            DacMsgTxt[3, 3] = "确定";
 
-            MessageTexts[4, 1] = "Exit";
-            MessageTexts[4, 2] = "離開";
-            MessageTexts[4, 3] = "离开";
+            DacMsgTxt[4, 1] = "Exit";
+            DacMsgTxt[4, 2] = "離開";
+            DacMsgTxt[4, 3] = "离开";
 
-            MessageTexts[5, 1] = "Print Preview";
-            MessageTexts[5, 2] = "預覽列印";
-            MessageTexts[5, 3] = "预览列印";
+            DacMsgTxt[5, 1] = "Print Preview";
+            DacMsgTxt[5, 2] = "預覽列印";
+            DacMsgTxt[5, 3] = "预览列印";
 
-            MessageTexts[6, 1] = "Export CSV";
-            MessageTexts[6, 2] = "匯出 CSV";
-            MessageTexts[6, 3] = "汇出 CSV";
+            DacMsgTxt[6, 1] = "Export CSV";
+            DacMsgTxt[6, 2] = "匯出 CSV";
+            DacMsgTxt[6, 3] = "汇出 CSV";
 
-            MessageTexts[7, 1] = "Include Charts";
-            MessageTexts[7, 2] = "印圖表";
-            MessageTexts[7, 3] = "印图表";
+            DacMsgTxt[7, 1] = "Include Charts";
+            DacMsgTxt[7, 2] = "印圖表";
+            DacMsgTxt[7, 3] = "印图表";
 
-            MessageTexts[8, 1] = "Warning: P & L Year End missing  !!!";
-            MessageTexts[8, 2] = "警告：沒有損益表 年結  !!!";
-            MessageTexts[8, 3] = "警告：没有损益表 年結  !!!";
+            DacMsgTxt[8, 1] = "Warning: P & L Year End missing  !!!";
+            DacMsgTxt[8, 2] = "警告：沒有損益表 年結  !!!";
+            DacMsgTxt[8, 3] = "警告：没有损益表 年結  !!!";
 
-            MessageTexts[9, 1] = "Warning: No Copmany Data  !!!";
-            MessageTexts[9, 2] = "警告：沒有公司資料  !!!";
-            MessageTexts[9, 3] = "警告：没有公司资料  !!!";
+            DacMsgTxt[9, 1] = "Warning: No Copmany Data  !!!";
+            DacMsgTxt[9, 2] = "警告：沒有公司資料  !!!";
+            DacMsgTxt[9, 3] = "警告：没有公司资料  !!!";
 
-            MessageTexts[10, 1] = "Input YYYYMM format";
-            MessageTexts[10, 2] = "輸入 YYYYMM 格式";
-            MessageTexts[10, 3] = "输入 YYYYMM 格式";
+            DacMsgTxt[10, 1] = "Input YYYYMM format";
+            DacMsgTxt[10, 2] = "輸入 YYYYMM 格式";
+            DacMsgTxt[10, 3] = "输入 YYYYMM 格式";
 
-            MessageTexts[11, 1] = "Warning: Pleae Input YYYYMM format  !!!";
-            MessageTexts[11, 2] = "警告：請輸入 YYYYMM 格式  !!!";
-            MessageTexts[11, 3] = "警告：请输入 YYYYMM 格式  !!!";
+            DacMsgTxt[11, 1] = "Warning: Pleae Input YYYYMM format  !!!";
+            DacMsgTxt[11, 2] = "警告：請輸入 YYYYMM 格式  !!!";
+            DacMsgTxt[11, 3] = "警告：请输入 YYYYMM 格式  !!!";
 
-            MessageTexts[12, 1] = "Warning: P & L Year End 2 missing  !!!";
-            MessageTexts[12, 2] = "警告：沒有損益表 年結 2  !!!";
-            MessageTexts[12, 3] = "警告：没有损益表 年結 2  !!!";
+            DacMsgTxt[12, 1] = "Warning: P & L Year End 2 missing  !!!";
+            DacMsgTxt[12, 2] = "警告：沒有損益表 年結 2  !!!";
+            DacMsgTxt[12, 3] = "警告：没有损益表 年結 2  !!!";
 
-            MessageTexts[13, 1] = "Warning: P & L Year End Invalid  !!!";
-            MessageTexts[13, 2] = "警告：損益表 年結 不正確  !!!";
-            MessageTexts[13, 3] = "警告：损益表 年结 不正确  !!!";
+            DacMsgTxt[13, 1] = "Warning: P & L Year End Invalid  !!!";
+            DacMsgTxt[13, 2] = "警告：損益表 年結 不正確  !!!";
+            DacMsgTxt[13, 3] = "警告：损益表 年结 不正确  !!!";
 
-            MessageTexts[14, 1] = "";
-            MessageTexts[14, 2] = "";
-            MessageTexts[14, 3] = "";
+            DacMsgTxt[14, 1] = "";
+            DacMsgTxt[14, 2] = "";
+            DacMsgTxt[14, 3] = "";
 
-            MessageTexts[15, 1] = "Profit & Loss Report Compare with 2 Year End";
-            MessageTexts[15, 2] = "損益表 - 比較兩個年度狀況";
-            MessageTexts[15, 3] = "损益表 - 比较两个年度状况";
+            DacMsgTxt[15, 1] = "Profit & Loss Report Compare with 2 Year End";
+            DacMsgTxt[15, 2] = "損益表 - 比較兩個年度狀況";
+            DacMsgTxt[15, 3] = "损益表 - 比较两个年度状况";
 
-            MessageTexts[16, 1] = "Account";
-            MessageTexts[16, 2] = "帳戶編號";
-            MessageTexts[16, 3] = "帐户编号";
+            DacMsgTxt[16, 1] = "Account";
+            DacMsgTxt[16, 2] = "帳戶編號";
+            DacMsgTxt[16, 3] = "帐户编号";
 
-            MessageTexts[17, 1] = "Account Name";
-            MessageTexts[17, 2] = "帳戶名稱";
-            MessageTexts[17, 3] = "帐户名称";
+            DacMsgTxt[17, 1] = "Account Name";
+            DacMsgTxt[17, 2] = "帳戶名稱";
+            DacMsgTxt[17, 3] = "帐户名称";
 
-            MessageTexts[18, 1] = "Total Income";
-            MessageTexts[18, 2] = "總收入";
-            MessageTexts[18, 3] = "总收入";
+            DacMsgTxt[18, 1] = "Total Income";
+            DacMsgTxt[18, 2] = "總收入";
+            DacMsgTxt[18, 3] = "总收入";
 
-            MessageTexts[19, 1] = "Total Expenses";
-            MessageTexts[19, 2] = "總支出";
-            MessageTexts[19, 3] = "总支出";
+            DacMsgTxt[19, 1] = "Total Expenses";
+            DacMsgTxt[19, 2] = "總支出";
+            DacMsgTxt[19, 3] = "总支出";
 
-            MessageTexts[20, 1] = "NET INCOME";
-            MessageTexts[20, 2] = "淨收入";
-            MessageTexts[20, 3] = "净收入";
+            DacMsgTxt[20, 1] = "NET INCOME";
+            DacMsgTxt[20, 2] = "淨收入";
+            DacMsgTxt[20, 3] = "净收入";
 
-            MessageTexts[21, 1] = "Percentage";
-            MessageTexts[21, 2] = "百分比";
-            MessageTexts[21, 3] = "百分比";
+            DacMsgTxt[21, 1] = "Percentage";
+            DacMsgTxt[21, 2] = "百分比";
+            DacMsgTxt[21, 3] = "百分比";
 
-            MessageTexts[22, 1] = "CSV File ";
-            MessageTexts[22, 2] = "CSV 檔案 ";
-            MessageTexts[22, 3] = "CSV 档案 ";
+            DacMsgTxt[22, 1] = "CSV File ";
+            DacMsgTxt[22, 2] = "CSV 檔案 ";
+            DacMsgTxt[22, 3] = "CSV 档案 ";
 
-            MessageTexts[23, 1] = " was saved !!!";
-            MessageTexts[23, 2] = " 已經儲存";
-            MessageTexts[23, 3] = " 已经储存";
+            DacMsgTxt[23, 1] = " was saved !!!";
+            DacMsgTxt[23, 2] = " 已經儲存";
+            DacMsgTxt[23, 3] = " 已经储存";
 
-            MessageTexts[24, 1] = "Period : ";
-            MessageTexts[24, 2] = "時期 : ";
-            MessageTexts[24, 3] = "时期 : ";
+            DacMsgTxt[24, 1] = "Period : ";
+            DacMsgTxt[24, 2] = "時期 : ";
+            DacMsgTxt[24, 3] = "时期 : ";
 
-            MessageTexts[25, 1] = "Warning: Paper Size Problem , Please check  !!!";
-            MessageTexts[25, 2] = "警告：紙張大小問題, 請檢查 !!!";
-            MessageTexts[25, 3] = "警告：纸张大小问题, 请检查  !!!";
+            DacMsgTxt[25, 1] = "Warning: Paper Size Problem , Please check  !!!";
+            DacMsgTxt[25, 2] = "警告：紙張大小問題, 請檢查 !!!";
+            DacMsgTxt[25, 3] = "警告：纸张大小问题, 请检查  !!!";
 
-            MessageTexts[26, 1] = "Warning: Please Registration First  !!!";
-            MessageTexts[26, 2] = "警告：請先註冊 !!!";
-            MessageTexts[26, 3] = "警告：请先注册 !!!";
+            DacMsgTxt[26, 1] = "Warning: Please Registration First  !!!";
+            DacMsgTxt[26, 2] = "警告：請先註冊 !!!";
+            DacMsgTxt[26, 3] = "警告：请先注册 !!!";
 
             popDocument.PrintPage += new PrintPageEventHandler(this.OnPrintPage);
             popDocument.BeginPrint += new System.Drawing.Printing.PrintEventHandler(popDocument_BeginPrint);
@@ -222,13 +222,13 @@ namespace WindowsFormsApplication5
             lang = System.Convert.ToInt32(ConfigReader.ReadValueFromXML("DDR.xml", "lang"));
             ChartChkSel = System.Convert.ToInt32(ConfigReader.ReadValueFromXML("DDR.xml", "ChartChkSel"));
 
-            label1.Text = MessageTexts[1, lang];
-            label2.Text = MessageTexts[2, lang];
-            ok_but.Text = MessageTexts[3, lang];
-            cancel_but.Text = MessageTexts[4, lang];
-            PreviewChk.Text = MessageTexts[5, lang];
-            CSVChk.Text = MessageTexts[6, lang];
-            ChartChk.Text = MessageTexts[7, lang];
+            label1.Text = DacMsgTxt[1, lang];
+            label2.Text = DacMsgTxt[2, lang];
+            ok_but.Text = DacMsgTxt[3, lang];
+            cancel_but.Text = DacMsgTxt[4, lang];
+            PreviewChk.Text = DacMsgTxt[5, lang];
+            CSVChk.Text = DacMsgTxt[6, lang];
+            ChartChk.Text = DacMsgTxt[7, lang];
             textBox1.Text = "";
             textBox2.Text = "";
             PreviewChk.Checked = true;
@@ -275,7 +275,7 @@ namespace WindowsFormsApplication5
 
             if (YearEnd.Length == 0 || YearEnd2.Length == 0)
             {
-                System.Windows.Forms.MessageBox.Show(MessageTexts[8, lang]);
+                System.Windows.Forms.MessageBox.Show(DacMsgTxt[8, lang]);
                 return;
             }
             // The order and span of the periods are checked again, since textBox2 is not
@@ -318,7 +318,7 @@ namespace WindowsFormsApplication5
 
             if (myDataSetCoInfo.Tables[0].Rows.Count == 0)
             {
-                System.Windows.Forms.MessageBox.Show(MessageTexts[9, lang]);
+                System.Windows.Forms.MessageBox.Show(DacMsgTxt[9, lang]);
                 return;
             }
             // rowmax and row_i are form fields, not locals, because printing runs across several
@@ -354,7 +354,7 @@ namespace WindowsFormsApplication5
 
         private void textBox1_Enter(object sender, System.EventArgs e)
         {
-            StatusBar.Text = MessageTexts[10, lang];
+            StatusBar.Text = DacMsgTxt[10, lang];
             if (textBox1.Text.Length > 0)
             {
                 textBox1.SelectionStart = 0;
@@ -373,7 +373,7 @@ namespace WindowsFormsApplication5
             if (YearEnd.Length != 6)
             {
                 e.Cancel = true;
-                System.Windows.Forms.MessageBox.Show(MessageTexts[11, lang]);
+                System.Windows.Forms.MessageBox.Show(DacMsgTxt[11, lang]);
                 return;
             }
             try
@@ -386,7 +386,7 @@ namespace WindowsFormsApplication5
             catch (FormatException)
             {
                 e.Cancel = true;
-                System.Windows.Forms.MessageBox.Show(MessageTexts[11, lang]);
+                System.Windows.Forms.MessageBox.Show(DacMsgTxt[11, lang]);
                 return;
             }
             StatusBar.Text = "";
@@ -403,7 +403,7 @@ namespace WindowsFormsApplication5
 
         private void textBox2_Enter(object sender, System.EventArgs e)
         {
-            StatusBar.Text = MessageTexts[10, lang];
+            StatusBar.Text = DacMsgTxt[10, lang];
             if (textBox2.Text.Length > 0)
             {
                 textBox2.SelectionStart = 0;
@@ -430,13 +430,13 @@ namespace WindowsFormsApplication5
                     return;
                 }
                 e.Cancel = true;
-                System.Windows.Forms.MessageBox.Show(MessageTexts[12, lang]);
+                System.Windows.Forms.MessageBox.Show(DacMsgTxt[12, lang]);
                 return;
             }
             if (YearEnd2.Length != 6)
             {
                 e.Cancel = true;
-                System.Windows.Forms.MessageBox.Show(MessageTexts[11, lang]);
+                System.Windows.Forms.MessageBox.Show(DacMsgTxt[11, lang]);
                 return;
             }
             if (YearEnd.Length != 0)
@@ -456,7 +456,7 @@ namespace WindowsFormsApplication5
             catch (FormatException)
             {
                 e.Cancel = true;
-                System.Windows.Forms.MessageBox.Show(MessageTexts[11, lang]);
+                System.Windows.Forms.MessageBox.Show(DacMsgTxt[11, lang]);
                 return;
             }
             // Checks the order only when the first year-end is filled in. An equal or earlier
@@ -464,7 +464,7 @@ namespace WindowsFormsApplication5
             if (YearEnd.Length != 0 && chkYearEnd2.CompareTo(chkYearEnd) <= 0)
             {
                 e.Cancel = true;
-                System.Windows.Forms.MessageBox.Show(MessageTexts[13, lang]);
+                System.Windows.Forms.MessageBox.Show(DacMsgTxt[13, lang]);
                 return;
             }
             StatusBar.Text = ""; 
@@ -605,7 +605,7 @@ namespace WindowsFormsApplication5
             if (PrintRowMax < 15)
             {
                 e.HasMorePages = false;
-                System.Windows.Forms.MessageBox.Show(MessageTexts[25, lang]);
+                System.Windows.Forms.MessageBox.Show(DacMsgTxt[25, lang]);
                 return;
             }
             int i_column;
@@ -656,7 +656,7 @@ namespace WindowsFormsApplication5
                         currentRow = currentRow + 2;
                         Rowy = currentRow * PageSettings.mRowySpace;
                         libp.DrawLine(e, PageSettings, Colx[1].mColx, Rowy - .05f, Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 31), Rowy - .05f, 1);
-                        text1 = new formatPrintText(MessageTexts[18, lang], PrintFontBold,
+                        text1 = new formatPrintText(DacMsgTxt[18, lang], PrintFontBold,
                             libp.calc_colSpace(e, PageSettings, 19), Rowy);
                         this.PrintText(e, text1);
                         for (i = 1; i <= noYear; i++)
@@ -838,7 +838,7 @@ namespace WindowsFormsApplication5
                 }
                 Rowy = currentRow * PageSettings.mRowySpace;
                 libp.DrawLine(e, PageSettings, Colx[1].mColx, Rowy - .05f, Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 31), Rowy - .05f, 1);
-                text1 = new formatPrintText(MessageTexts[19, lang], PrintFontBold,
+                text1 = new formatPrintText(DacMsgTxt[19, lang], PrintFontBold,
                     libp.calc_colSpace(e, PageSettings, 19), Rowy);
                 this.PrintText(e, text1);
                 for (i = 1; i <= noYear; i++)
@@ -871,7 +871,7 @@ namespace WindowsFormsApplication5
                 
                 currentRow = currentRow + 2;
                 Rowy = currentRow * PageSettings.mRowySpace;
-                text1 = new formatPrintText(MessageTexts[20, lang], PrintFontBold,
+                text1 = new formatPrintText(DacMsgTxt[20, lang], PrintFontBold,
                     libp.calc_colSpace(e, PageSettings, 19), Rowy);
                 this.PrintText(e, text1);
                 for (i = 1; i <= noYear; i++)
@@ -1022,16 +1022,16 @@ namespace WindowsFormsApplication5
             }
             currentRow = currentRow + 1;
             Rowy = currentRow * PageSettings.mRowySpace;
-            Strprinthead = MessageTexts[15, lang];
+            Strprinthead = DacMsgTxt[15, lang];
             li_x = libp.CenterText(e, PageSettings, Strprinthead, PageSettings.mTextFont);
             text1 = new formatPrintText(Strprinthead, PrintFontBold, li_x, Rowy);
             this.PrintText(e, text1);
             currentRow = currentRow + 2;
             Rowy = currentRow * PageSettings.mRowySpace;
-            Strprinthead = MessageTexts[16, lang];
+            Strprinthead = DacMsgTxt[16, lang];
             text1 = new formatPrintText(Strprinthead, PageSettings.mTextFont, 0, Rowy);
             this.PrintText(e, text1);
-            Strprinthead = MessageTexts[17, lang];
+            Strprinthead = DacMsgTxt[17, lang];
             text1 = new formatPrintText(Strprinthead, PageSettings.mTextFont,
                 libp.calc_colSpace(e, PageSettings, 11), Rowy);
             this.PrintText(e, text1);
@@ -1051,7 +1051,7 @@ namespace WindowsFormsApplication5
                     Colx[j].mColx, Rowy);
                 this.PrintText(e, text1);
             }
-            Strprinthead = MessageTexts[21, lang];
+            Strprinthead = DacMsgTxt[21, lang];
             Strprinthead = ConfigReader.PadLeftEx(Strprinthead, Colx[noYear].mColWidth);
             text1 = new formatPrintText(Strprinthead, PageSettings.mTextFont,
                 Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy);
@@ -1128,12 +1128,12 @@ namespace WindowsFormsApplication5
                         newtxt.WriteLine(PrintHead);
                     }
                 }
-                PrintHead = MessageTexts[15, lang];
+                PrintHead = DacMsgTxt[15, lang];
                 newtxt.WriteLine(PrintHead);
                 newtxt.WriteLine("");
                 //column header
-                Source = MessageTexts[16, lang] + ",";
-                Source = Source + MessageTexts[17, lang] + ",";
+                Source = DacMsgTxt[16, lang] + ",";
+                Source = Source + DacMsgTxt[17, lang] + ",";
                 for (int jj = 1; jj <= noYear; jj++)
                 {
                     index = 12 * jj;
@@ -1143,7 +1143,7 @@ namespace WindowsFormsApplication5
                     }
                     Source = Source + PeriodCol[index].Substring(4, 2) + "/" + PeriodCol[index].Substring(0, 4) + ",";
                 }
-                Source = Source + MessageTexts[21, lang];
+                Source = Source + DacMsgTxt[21, lang];
                 newtxt.WriteLine(Source);
                 //Write Data
 
@@ -1160,7 +1160,7 @@ namespace WindowsFormsApplication5
                     {
                         if (!(myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString() == line_valueafter) && line_valueafter.Length > 0)
                         {
-                            Source = "," + MessageTexts[18, lang] + ",";
+                            Source = "," + DacMsgTxt[18, lang] + ",";
                             for (i = 1; i <= noYear; i++)
                             {
                                 // Amounts are quoted because the "#,0.00" format can insert
@@ -1286,7 +1286,7 @@ namespace WindowsFormsApplication5
                     }
                 }
                 // grand total
-                Source = "," + MessageTexts[19, lang] + ",";
+                Source = "," + DacMsgTxt[19, lang] + ",";
                 for (j = 1; j <= noYear; j++)
                 {
                     Source = Source + "\"" + string.Format("{0:#,0.00}", ColTotal2[j]) + "\",";
@@ -1313,7 +1313,7 @@ namespace WindowsFormsApplication5
                 newtxt.WriteLine("");
 
                 value3 = 0;
-                Source = "," + MessageTexts[20, lang] + ",";
+                Source = "," + DacMsgTxt[20, lang] + ",";
                 for (j = 1; j <= noYear; j++)
                 {
                     Source = Source + "\"" + string.Format("{0:#,0.00}", ColTotal1[j]-ColTotal2[j]) + "\",";
@@ -1376,7 +1376,7 @@ namespace WindowsFormsApplication5
             }
 
             // The saved message is shown only after the writer has been closed.
-            System.Windows.Forms.MessageBox.Show(MessageTexts[22, lang] + fileName + MessageTexts[23, lang]);
+            System.Windows.Forms.MessageBox.Show(DacMsgTxt[22, lang] + fileName + DacMsgTxt[23, lang]);
         }
         #endregion
         #region PLChart
@@ -1404,9 +1404,9 @@ namespace WindowsFormsApplication5
             }
             PLchart1.Titles.Add(Title);
 
-            PLchart1.Titles.Add(MessageTexts[15, lang]);
+            PLchart1.Titles.Add(DacMsgTxt[15, lang]);
             // Income
-            series1 = new System.Windows.Forms.DataVisualization.Charting.Series(MessageTexts[18, lang]);
+            series1 = new System.Windows.Forms.DataVisualization.Charting.Series(DacMsgTxt[18, lang]);
             // A null label means that year's totals were never printed, and the series stops
             // there.
             for (int i = 1; i < seriesArray.Length; i++)
@@ -1420,7 +1420,7 @@ namespace WindowsFormsApplication5
             series1.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Column;
             PLchart1.Series.Add(series1);
             // Expenses
-            series1 = new System.Windows.Forms.DataVisualization.Charting.Series(MessageTexts[19, lang]);
+            series1 = new System.Windows.Forms.DataVisualization.Charting.Series(DacMsgTxt[19, lang]);
             for (int i = 1; i < seriesArray.Length; i++)
             {
                 if (this.seriesArray[i] == null)
@@ -1432,7 +1432,7 @@ namespace WindowsFormsApplication5
             series1.ChartType = System.Windows.Forms.DataVisualization.Charting.SeriesChartType.Column;
             PLchart1.Series.Add(series1);
             // Net income
-            series1 = new System.Windows.Forms.DataVisualization.Charting.Series(MessageTexts[20, lang]);
+            series1 = new System.Windows.Forms.DataVisualization.Charting.Series(DacMsgTxt[20, lang]);
             for (int i = 1; i < seriesArray.Length; i++)
             {
                 if (this.seriesArray[i] == null)

@@ -25,10 +25,10 @@ namespace WindowsFormsApplication5
         public DataSet myDataSetCOAcc;
         public DataSet myDataSetPLBal;
         /// <summary>
-        /// Messages is indexed as [message number, lang], with lang from 1 to 3. Column 0 is never
+        /// DacMsgTxt is indexed as [message number, lang], with lang from 1 to 3. Column 0 is never
         /// filled.
         /// </summary>
-        public String[,] Messages = new String[41, 4];
+        public String[,] DacMsgTxt = new String[41, 4];
         public String CrLf = "\r\n";
         public Int32 lang;
         public Int32 isRegSuccess;
@@ -84,106 +84,106 @@ namespace WindowsFormsApplication5
         {
             InitializeComponent();
             this.Form0 = Form0;
-            Messages[1, 1] = "P && L Year";
-            Messages[1, 2] = "損益表 年份";
-            Messages[1, 3] = "损益表 年份";
+            DacMsgTxt[1, 1] = "P && L Year";
+            DacMsgTxt[1, 2] = "損益表 年份";
+            DacMsgTxt[1, 3] = "损益表 年份";
 
-            Messages[2, 1] = "";
-            Messages[2, 2] = "";
-            Messages[2, 3] = "";
+            DacMsgTxt[2, 1] = "";
+            DacMsgTxt[2, 2] = "";
+            DacMsgTxt[2, 3] = "";
 
-            Messages[3, 1] = "OK";
-            Messages[3, 2] = "確定";
-            Messages[3, 3] = "确定";
+            DacMsgTxt[3, 1] = "OK";
+            DacMsgTxt[3, 2] = "確定";
+            DacMsgTxt[3, 3] = "确定";
 
-            Messages[4, 1] = "Exit";
-            Messages[4, 2] = "離開";
-            Messages[4, 3] = "离开";
-            Messages[5, 1] = "Print Preview";
-            Messages[5, 2] = "預覽列印";
-            Messages[5, 3] = "预览列印";
-            Messages[6, 1] = "Export CSV";
-            Messages[6, 2] = "匯出 CSV";
-            Messages[6, 3] = "汇出 CSV";
-            Messages[7, 1] = "Include Charts";
-            Messages[7, 2] = "印圖表";
-            Messages[7, 3] = "印图表";
+            DacMsgTxt[4, 1] = "Exit";
+            DacMsgTxt[4, 2] = "離開";
+            DacMsgTxt[4, 3] = "离开";
+            DacMsgTxt[5, 1] = "Print Preview";
+            DacMsgTxt[5, 2] = "預覽列印";
+            DacMsgTxt[5, 3] = "预览列印";
+            DacMsgTxt[6, 1] = "Export CSV";
+            DacMsgTxt[6, 2] = "匯出 CSV";
+            DacMsgTxt[6, 3] = "汇出 CSV";
+            DacMsgTxt[7, 1] = "Include Charts";
+            DacMsgTxt[7, 2] = "印圖表";
+            DacMsgTxt[7, 3] = "印图表";
 
-            Messages[8, 1] = "Warning: P & L Year missing  !!!";
-            Messages[8, 2] = "警告：沒有損益表 年份  !!!";
-            Messages[8, 3] = "警告：没有损益表 年份  !!!";
+            DacMsgTxt[8, 1] = "Warning: P & L Year missing  !!!";
+            DacMsgTxt[8, 2] = "警告：沒有損益表 年份  !!!";
+            DacMsgTxt[8, 3] = "警告：没有损益表 年份  !!!";
 
-            Messages[9, 1] = "Warning: No Copmany Data  !!!";
-            Messages[9, 2] = "警告：沒有公司資料  !!!";
-            Messages[9, 3] = "警告：没有公司资料  !!!";
+            DacMsgTxt[9, 1] = "Warning: No Copmany Data  !!!";
+            DacMsgTxt[9, 2] = "警告：沒有公司資料  !!!";
+            DacMsgTxt[9, 3] = "警告：没有公司资料  !!!";
 
-            Messages[10, 1] = "Input YYYY format";
-            Messages[10, 2] = "輸入 YYYY 格式";
-            Messages[10, 3] = "输入 YYYY 格式";
-            Messages[11, 1] = "Warning: Pleae Input YYYY format  !!!";
-            Messages[11, 2] = "警告：請輸入 YYYY 格式  !!!";
-            Messages[11, 3] = "警告：请输入 YYYY 格式  !!!";
-            Messages[12, 1] = "";
-            Messages[12, 2] = "";
-            Messages[12, 3] = "";
-            Messages[13, 1] = "Warning: P & L Year Invalid  !!!";
-            Messages[13, 2] = "警告：損益表 年份 不正確  !!!";
-            Messages[13, 3] = "警告：损益表 年份 不正确  !!!";
-            Messages[14, 1] = "";
-            Messages[14, 2] = "";
-            Messages[14, 3] = "";
+            DacMsgTxt[10, 1] = "Input YYYY format";
+            DacMsgTxt[10, 2] = "輸入 YYYY 格式";
+            DacMsgTxt[10, 3] = "输入 YYYY 格式";
+            DacMsgTxt[11, 1] = "Warning: Pleae Input YYYY format  !!!";
+            DacMsgTxt[11, 2] = "警告：請輸入 YYYY 格式  !!!";
+            DacMsgTxt[11, 3] = "警告：请输入 YYYY 格式  !!!";
+            DacMsgTxt[12, 1] = "";
+            DacMsgTxt[12, 2] = "";
+            DacMsgTxt[12, 3] = "";
+            DacMsgTxt[13, 1] = "Warning: P & L Year Invalid  !!!";
+            DacMsgTxt[13, 2] = "警告：損益表 年份 不正確  !!!";
+            DacMsgTxt[13, 3] = "警告：损益表 年份 不正确  !!!";
+            DacMsgTxt[14, 1] = "";
+            DacMsgTxt[14, 2] = "";
+            DacMsgTxt[14, 3] = "";
 
-            Messages[15, 1] = "Profit & Loss Report - Quarter";
-            Messages[15, 2] = "損益表 - 季";
-            Messages[15, 3] = "损益表 - 季";
-            Messages[16, 1] = "Account";
-            Messages[16, 2] = "帳戶編號";
-            Messages[16, 3] = "帐户编号";
-            Messages[17, 1] = "Account Name";
-            Messages[17, 2] = "帳戶名稱";
-            Messages[17, 3] = "帐户名称";
-            Messages[18, 1] = "Total Income";
-            Messages[18, 2] = "總收入";
-            Messages[18, 3] = "总收入";
-            Messages[19, 1] = "Total Expenses";
-            Messages[19, 2] = "總支出";
-            Messages[19, 3] = "总支出";
-            Messages[20, 1] = "NET INCOME";
-            Messages[20, 2] = "淨收入";
-            Messages[20, 3] = "净收入";
-            Messages[21, 1] = "Percentage";
-            Messages[21, 2] = "百分比";
-            Messages[21, 3] = "百分比";
-            Messages[22, 1] = "CSV File ";
-            Messages[22, 2] = "CSV 檔案 ";
-            Messages[22, 3] = "CSV 档案 ";
-            Messages[23, 1] = " was saved !!!";
-            Messages[23, 2] = " 已經儲存";
-            Messages[23, 3] = " 已经储存";
-            Messages[24, 1] = "Period : ";
-            Messages[24, 2] = "時期 : ";
-            Messages[24, 3] = "时期 : ";
-            Messages[25, 1] = "Quarter 1";
-            Messages[25, 2] = "季 1";
-            Messages[25, 3] = "季 1";
-            Messages[26, 1] = "Quarter 2";
-            Messages[26, 2] = "季 2";
-            Messages[26, 3] = "季 2";
-            Messages[27, 1] = "Quarter 3";
-            Messages[27, 2] = "季 3";
-            Messages[27, 3] = "季 3";
-            Messages[28, 1] = "Quarter 4";
-            Messages[28, 2] = "季 4";
-            Messages[28, 3] = "季 4";
-            Messages[29, 1] = " Q";
-            Messages[29, 2] = " 季";
-            Messages[29, 3] = " 季";
-            Messages[30, 1] = "Warning: Paper Size Problem , Please check  !!!";
-            Messages[30, 2] = "警告：紙張大小問題, 請檢查 !!!";
-            Messages[30, 3] = "警告：纸张大小问题, 请检查  !!!";
-            Messages[31, 1] = "Warning: Please Registration First  !!!";
-            Messages[31, 2] = "警告：請先註冊 !!!";
-            Messages[31, 3] = "警告：请先注册 !!!";
+            DacMsgTxt[15, 1] = "Profit & Loss Report - Quarter";
+            DacMsgTxt[15, 2] = "損益表 - 季";
+            DacMsgTxt[15, 3] = "损益表 - 季";
+            DacMsgTxt[16, 1] = "Account";
+            DacMsgTxt[16, 2] = "帳戶編號";
+            DacMsgTxt[16, 3] = "帐户编号";
+            DacMsgTxt[17, 1] = "Account Name";
+            DacMsgTxt[17, 2] = "帳戶名稱";
+            DacMsgTxt[17, 3] = "帐户名称";
+            DacMsgTxt[18, 1] = "Total Income";
+            DacMsgTxt[18, 2] = "總收入";
+            DacMsgTxt[18, 3] = "总收入";
+            DacMsgTxt[19, 1] = "Total Expenses";
+            DacMsgTxt[19, 2] = "總支出";
+            DacMsgTxt[19, 3] = "总支出";
+            DacMsgTxt[20, 1] = "NET INCOME";
+            DacMsgTxt[20, 2] = "淨收入";
+            DacMsgTxt[20, 3] = "净收入";
+            DacMsgTxt[21, 1] = "Percentage";
+            DacMsgTxt[21, 2] = "百分比";
+            DacMsgTxt[21, 3] = "百分比";
+            DacMsgTxt[22, 1] = "CSV File ";
+            DacMsgTxt[22, 2] = "CSV 檔案 ";
+            DacMsgTxt[22, 3] = "CSV 档案 ";
+            DacMsgTxt[23, 1] = " was saved !!!";
+            DacMsgTxt[23, 2] = " 已經儲存";
+            DacMsgTxt[23, 3] = " 已经储存";
+            DacMsgTxt[24, 1] = "Period : ";
+            DacMsgTxt[24, 2] = "時期 : ";
+            DacMsgTxt[24, 3] = "时期 : ";
+            DacMsgTxt[25, 1] = "Quarter 1";
+            DacMsgTxt[25, 2] = "季 1";
+            DacMsgTxt[25, 3] = "季 1";
+            DacMsgTxt[26, 1] = "Quarter 2";
+            DacMsgTxt[26, 2] = "季 2";
+            DacMsgTxt[26, 3] = "季 2";
+            DacMsgTxt[27, 1] = "Quarter 3";
+            DacMsgTxt[27, 2] = "季 3";
+            DacMsgTxt[27, 3] = "季 3";
+            DacMsgTxt[28, 1] = "Quarter 4";
+            DacMsgTxt[28, 2] = "季 4";
+            DacMsgTxt[28, 3] = "季 4";
+            DacMsgTxt[29, 1] = " Q";
+            DacMsgTxt[29, 2] = " 季";
+            DacMsgTxt[29, 3] = " 季";
+            DacMsgTxt[30, 1] = "Warning: Paper Size Problem , Please check  !!!";
+            DacMsgTxt[30, 2] = "警告：紙張大小問題, 請檢查 !!!";
+            DacMsgTxt[30, 3] = "警告：纸张大小问题, 请检查  !!!";
+            DacMsgTxt[31, 1] = "Warning: Please Registration First  !!!";
+            DacMsgTxt[31, 2] = "警告：請先註冊 !!!";
+            DacMsgTxt[31, 3] = "警告：请先注册 !!!";
 
             this.popDocument.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(this.OnPrintPage);
             this.popDocument.BeginPrint += new System.Drawing.Printing.PrintEventHandler(this.popDocument_BeginPrint);
@@ -214,15 +214,15 @@ namespace WindowsFormsApplication5
             libp = new PrintHelper();
             Data.ReadConfig();
             Data.connectdb();
-            // lang picks the Messages column, so the value stored in DDR.xml must be 1, 2 or 3.
+            // lang picks the DacMsgTxt column, so the value stored in DDR.xml must be 1, 2 or 3.
             lang = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
             ChartChkSel = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "ChartChkSel"));
-            label1.Text = Messages[1, lang];
-            ok_but.Text = Messages[3, lang];
-            cancel_but.Text = Messages[4, lang];
-            PreviewChk.Text = Messages[5, lang];
-            CSVChk.Text = Messages[6, lang];
-            ChartChk.Text = Messages[7, lang];
+            label1.Text = DacMsgTxt[1, lang];
+            ok_but.Text = DacMsgTxt[3, lang];
+            cancel_but.Text = DacMsgTxt[4, lang];
+            PreviewChk.Text = DacMsgTxt[5, lang];
+            CSVChk.Text = DacMsgTxt[6, lang];
+            ChartChk.Text = DacMsgTxt[7, lang];
             textBox1.Text = "";
             PreviewChk.Checked = true;
             CSVChk.Checked = false;
@@ -265,7 +265,7 @@ namespace WindowsFormsApplication5
             String _date = textBox1.Text;
             if (_date.Length == 0)
             {
-                MessageBox.Show(Messages[8, lang]);
+                MessageBox.Show(DacMsgTxt[8, lang]);
                 return;
             }
 
@@ -290,7 +290,7 @@ namespace WindowsFormsApplication5
 
             if (myDataSetCoInfo.Tables[0].Rows.Count == 0)
             {
-                MessageBox.Show(Messages[9, lang]);
+                MessageBox.Show(DacMsgTxt[9, lang]);
                 return;
             }
             // rowmax and row_i are shared by printing and by the CSV export. The export relies on
@@ -325,7 +325,7 @@ namespace WindowsFormsApplication5
 
         private void textBox1_Enter(object sender, EventArgs e)
         {
-            StatusBar.Text = Messages[10, lang];
+            StatusBar.Text = DacMsgTxt[10, lang];
             if (textBox1.Text.Length > 0)
             {
                 textBox1.SelectionStart = 0;
@@ -345,7 +345,7 @@ namespace WindowsFormsApplication5
             if (_date.Length != 4)
             {
                 e.Cancel = true;
-                MessageBox.Show(Messages[11, lang]);
+                MessageBox.Show(DacMsgTxt[11, lang]);
                 return;
             }
             // The four characters are checked as a real year by parsing them as 1 January of that
@@ -358,7 +358,7 @@ namespace WindowsFormsApplication5
             catch (FormatException)
             {
                 e.Cancel = true;
-                MessageBox.Show(Messages[11, lang]);
+                MessageBox.Show(DacMsgTxt[11, lang]);
                 return;
             }
             StatusBar.Text = "";
@@ -491,7 +491,7 @@ namespace WindowsFormsApplication5
             if (PrintRowMax < 15)
             {
                 e.HasMorePages = false;
-                MessageBox.Show(Messages[30, lang]);
+                MessageBox.Show(DacMsgTxt[30, lang]);
                 return;
             }
 
@@ -551,7 +551,7 @@ namespace WindowsFormsApplication5
                     currentRow+=2;
                     Rowy = currentRow * PageSettings.mRowySpace;
                     libp.DrawLine(e, PageSettings, Colx[1].mColx, Rowy - 0.05F, Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy - 0.05F, 1);
-                    text = new formatPrintText(Messages[18,lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
+                    text = new formatPrintText(DacMsgTxt[18,lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
                     PrintText(e, text);
                     for (Int32 i = 1; i <= noYear; i++)
                     {
@@ -707,7 +707,7 @@ namespace WindowsFormsApplication5
                 }
                 Rowy = currentRow * PageSettings.mRowySpace;
                 libp.DrawLine(e, PageSettings, Colx[1].mColx, Rowy - 0.05F, Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy - 0.05F, 1);
-                text = new formatPrintText(Messages[19, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
+                text = new formatPrintText(DacMsgTxt[19, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
                 PrintText(e, text);
                 for (Int32 i = 1; i <= noYear; i++)
                 {
@@ -718,7 +718,7 @@ namespace WindowsFormsApplication5
                 }
                 currentRow+=2;
                 Rowy = currentRow * PageSettings.mRowySpace;
-                text = new formatPrintText(Messages[20, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
+                text = new formatPrintText(DacMsgTxt[20, lang], PrintFontBold, libp.calc_colSpace(e, PageSettings, 19), Rowy);
                 PrintText(e, text);
                 for (Int32 i = 1; i <= noYear; i++)
                 {
@@ -729,7 +729,7 @@ namespace WindowsFormsApplication5
                     Int32 j = i * 3;                   
                     String month;
                     month = PeriodCol[j].Substring(0, 4);
-                    month += Messages[29, lang];
+                    month += DacMsgTxt[29, lang];
                     // The label is built from the last month of the quarter: month 03, 06, 09 or
                     // 12 divided by 3 gives 1 to 4. For example, "202306" plus the quarter text
                     // gives "2023 Q2".
@@ -856,16 +856,16 @@ namespace WindowsFormsApplication5
             }
             currentRow += 1;
             Rowy = (currentRow) * PageSettings.mRowySpace;
-            String t2 = Messages[15, lang];
+            String t2 = DacMsgTxt[15, lang];
             xpos = libp.CenterText(e, PageSettings, t2, PageSettings.mTextFont);
             text = new formatPrintText(t2, PrintFontBold, xpos, Rowy);
             PrintText(e, text);
             currentRow += 2;
             Rowy = (currentRow) * PageSettings.mRowySpace;
-            text1 = Messages[16, lang];
+            text1 = DacMsgTxt[16, lang];
             text = new formatPrintText(text1, PageSettings.mTextFont, 0, Rowy);
             PrintText(e, text);
-            text1 = Messages[17, lang];
+            text1 = DacMsgTxt[17, lang];
             text = new formatPrintText(text1, PageSettings.mTextFont, libp.calc_colSpace(e, PageSettings, 11), Rowy);
             PrintText(e, text);
             for (Int32 i = 1; i <= noYear; i++)
@@ -878,7 +878,7 @@ namespace WindowsFormsApplication5
                     break;
                 }
                 text1 = PeriodCol[j].Substring(0, 4);
-                text1 += Messages[29, lang];
+                text1 += DacMsgTxt[29, lang];
                 text1 += (Convert.ToInt32(PeriodCol[j].Substring(4, 2)) / 3).ToString().Trim();
                 text1 = Settings.PadLeftEx(text1, Colx[i].mColWidth);
                 text = new formatPrintText(text1, PageSettings.mTextFont, Colx[i].mColx, Rowy);
@@ -947,12 +947,12 @@ namespace WindowsFormsApplication5
                         outputFile.WriteLine(text);
                     }
                 }
-                text = Messages[15, lang];
+                text = DacMsgTxt[15, lang];
                 outputFile.WriteLine(text);
                 outputFile.WriteLine("");
                 // Column Heading
-                text = Messages[16, lang] + ",";
-                text += Messages[17, lang] + ",";
+                text = DacMsgTxt[16, lang] + ",";
+                text += DacMsgTxt[17, lang] + ",";
                 for (Int32 i = 1; i <= noYear; i++)
                 {
                     Int32 j = i * 3;
@@ -961,7 +961,7 @@ namespace WindowsFormsApplication5
                         break;
                     }
                     text += PeriodCol[j].Substring(0, 4);
-                    text += Messages[29, lang];
+                    text += DacMsgTxt[29, lang];
                     text += (Convert.ToInt32(PeriodCol[j].Substring(4, 2)) / 3).ToString().Trim() + ",";
                 }
                 outputFile.WriteLine(text);
@@ -981,7 +981,7 @@ namespace WindowsFormsApplication5
                     }
                     if ((myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString() != preText) && (preText.Length > 0))
                     {
-                        text = "," + Messages[18, lang] + ",";
+                        text = "," + DacMsgTxt[18, lang] + ",";
                         for (Int32 i = 1; i <= noYear; i++)
                         {
                             // Amounts are quoted because the "#,0.00" format inserts group
@@ -1105,14 +1105,14 @@ namespace WindowsFormsApplication5
                 }
                 // The expense total and net income are written after the loop, so they appear even
                 // when no expense rows were exported.
-                text = "," + Messages[19, lang] + ",";
+                text = "," + DacMsgTxt[19, lang] + ",";
                 for (Int32 i = 1; i <= noYear; i++)
                 {
                     text = text + "\"" + ColTotal2[i].ToString("#,0.00") + "\",";
                 }
                 outputFile.WriteLine(text);
                 outputFile.WriteLine("");
-                text = "," + Messages[20, lang] + ",";
+                text = "," + DacMsgTxt[20, lang] + ",";
                 for (Int32 i = 1; i <= noYear; i++)
                 {
                     text = text + "\"" + (ColTotal1[i] - ColTotal2[i]).ToString("#,0.00") + "\",";
@@ -1147,7 +1147,7 @@ namespace WindowsFormsApplication5
                 }
 
             } //outputFile closure
-            MessageBox.Show(Messages[22, lang] + export_path + Messages[23, lang]);
+            MessageBox.Show(DacMsgTxt[22, lang] + export_path + DacMsgTxt[23, lang]);
         }
 
         /// <summary>
@@ -1178,9 +1178,9 @@ namespace WindowsFormsApplication5
             }
 
             PLchart1.Titles.Add(t2);
-            t2 = Messages[15, lang];
+            t2 = DacMsgTxt[15, lang];
             PLchart1.Titles.Add(t2);
-            Series series1 = new Series(Messages[18, lang]);
+            Series series1 = new Series(DacMsgTxt[18, lang]);
             // The loop stops at the first empty label, so quarters are added to the chart only if
             // they were labelled during the totals step.
             for (Int32 i = 1; i < seriesArray.Length; i++)
@@ -1194,7 +1194,7 @@ namespace WindowsFormsApplication5
             series1.ChartType = SeriesChartType.Column;
             PLchart1.Series.Add(series1);
 
-            Series series2 = new Series(Messages[19, lang]);
+            Series series2 = new Series(DacMsgTxt[19, lang]);
             for (Int32 i = 1; i < seriesArray.Length; i++)
             {
                 if (seriesArray[i] == null)
@@ -1206,7 +1206,7 @@ namespace WindowsFormsApplication5
             series2.ChartType = SeriesChartType.Column;
             PLchart1.Series.Add(series2);
 
-            Series series3 = new Series(Messages[20, lang]);
+            Series series3 = new Series(DacMsgTxt[20, lang]);
             for (Int32 i = 1; i < seriesArray.Length; i++)
             {
                 if (seriesArray[i] == null)
