@@ -10,7 +10,7 @@ namespace WindowsFormsApplication5
     public partial class Form0 : Form
     {
         public DatabaseAccess Database;
-        public XmlSettingsHelper XmlConfig;
+        public XmlSettingsHelper Settings;
         public string netVersion;
         public string DBName;
         public DataSet myDataSetCoInfo;
@@ -162,10 +162,10 @@ namespace WindowsFormsApplication5
         private void Form0_Load(object sender, EventArgs e)
         {
             int doInt = 0;
-            XmlConfig = new XmlSettingsHelper();
+            Settings = new XmlSettingsHelper();
             // Regenerates the DDR.bk template on every start so that a missing DDR.xml can be
             // rebuilt from it just below.
-            XmlConfig.CreateXML("DDR.bk");
+            Settings.CreateXML("DDR.bk");
 
             string path;
             int i;
@@ -179,10 +179,10 @@ namespace WindowsFormsApplication5
                 return;
             }
 
-            netVersion = XmlConfig.Get45or451FromRegistry();
+            netVersion = Settings.Get45or451FromRegistry();
             // Whatever the lang key holds is used directly as a column index into DacMsgTxt, with
             // no range check.
-            lang = Convert.ToInt32(XmlConfig.ReadValueFromXML("DDR.xml", "lang"));
+            lang = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
             DBName = "DDRCo";
 
             // A missing database file marks a first run; doInt then forces the upgrade path so the

@@ -67,7 +67,7 @@ namespace WindowsFormsApplication5
         }
 
         public Models.DatabaseAccess Database;
-        public Models.XmlSettingsHelper Utilities;
+        public Models.XmlSettingsHelper Settings;
         public string netVersion;
         public DataSet myDataSetCoInfo;
         public DataSet myDataSetRegistration;
@@ -82,7 +82,7 @@ namespace WindowsFormsApplication5
         {
 
             Database = new Models.DatabaseAccess();
-            Utilities = new Models.XmlSettingsHelper();
+            Settings = new Models.XmlSettingsHelper();
 
             // read config
             Database.ReadConfig();
@@ -90,9 +90,9 @@ namespace WindowsFormsApplication5
             // connect dBase
             Database.connectdb();
 
-            netVersion = Utilities.Get45or451FromRegistry();
+            netVersion = Settings.Get45or451FromRegistry();
 
-            lang = Convert.ToInt32(Utilities.ReadValueFromXML("DDR.xml", "lang"));
+            lang = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
 
             label1.Text = DacMsgTxt[1, lang];
             label2.Text = DacMsgTxt[2, lang];

@@ -95,7 +95,7 @@ namespace WindowsFormsApplication5
 
 	public Form0 Form0;
 	public Models.DatabaseAccess Database;
-	public Models.XmlSettingsHelper Utilities;
+	public Models.XmlSettingsHelper Settings;
 	public string netVersion;
         public DataSet myDataSetCoInfo;
 	public DataSet myDataSetRegistration;
@@ -108,14 +108,14 @@ namespace WindowsFormsApplication5
 	private void Form2_Load(object sender, EventArgs e)
         {
             Database = new WindowsFormsApplication5.Models.DatabaseAccess();
-            Utilities = new WindowsFormsApplication5.Models.XmlSettingsHelper();
+            Settings = new WindowsFormsApplication5.Models.XmlSettingsHelper();
 
             Database.ReadConfig();
             Database.connectdb();
 
-            netVersion = Utilities.Get45or451FromRegistry();
+            netVersion = Settings.Get45or451FromRegistry();
             // lang must be 1, 2 or 3; row and column 0 of DacMsgTxt are unused.
-            lang = Convert.ToInt32(Utilities.ReadValueFromXML("DDR.xml", "lang"));
+            lang = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
             label1.Text = DacMsgTxt[1, lang];
             label2.Text = DacMsgTxt[2, lang];
 	    button1.Text = DacMsgTxt[3, lang];
@@ -411,7 +411,7 @@ namespace WindowsFormsApplication5
 				col_3 = col_3.TrimStart();
 				col_3 = col_3.Trim();
 
-				if (this.Utilities.IsNumeric(col_3))
+				if (this.Settings.IsNumeric(col_3))
 				{
 					col_68 = Convert.ToDouble(col_3);
 					// Zero amounts are not stored and are not checked against the chart of

@@ -80,7 +80,7 @@ namespace WindowsFormsApplication5
         }
 
         public Models.DatabaseAccess Database;
-        public Models.XmlSettingsHelper Utilities;
+        public Models.XmlSettingsHelper Settings;
         public string netVersion;
         public DataSet myDataSetCoInfo;
         public DataSet myDataSetRegistration;
@@ -99,7 +99,7 @@ namespace WindowsFormsApplication5
         {
 
             Database = new Models.DatabaseAccess();
-            Utilities = new Models.XmlSettingsHelper();
+            Settings = new Models.XmlSettingsHelper();
 
             // read config
             Database.ReadConfig();
@@ -107,11 +107,11 @@ namespace WindowsFormsApplication5
             // connect dBase
             Database.connectdb();
 
-            netVersion = Utilities.Get45or451FromRegistry();
+            netVersion = Settings.Get45or451FromRegistry();
 
             // Lang comes from the settings file and indexes the message table directly, so a value
             // outside 1 to 3 makes the label lookups below throw.
-            lang = Convert.ToInt32(Utilities.ReadValueFromXML("DDR.xml", "lang"));
+            lang = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
 
             label1.Text = DacMsgTxt[1, lang];
             label2.Text = DacMsgTxt[2, lang];
@@ -458,7 +458,7 @@ namespace WindowsFormsApplication5
                         WrkStr = WrkStr.TrimStart();
                         WrkStr = WrkStr.Trim();
 
-                        if (Utilities.IsNumeric(WrkStr))
+                        if (Settings.IsNumeric(WrkStr))
                         {
                             WrkMny = Convert.ToDouble(WrkStr);
 

@@ -48,7 +48,7 @@ namespace WindowsFormsApplication5
         }
 
         public Models.DatabaseAccess Database;
-        public Models.XmlSettingsHelper Utilities;
+        public Models.XmlSettingsHelper Settings;
         public int lang;
         public int old_lang;
         /// <summary>
@@ -62,11 +62,11 @@ namespace WindowsFormsApplication5
         {
 
             Database = new Models.DatabaseAccess();
-            Utilities = new Models.XmlSettingsHelper();
+            Settings = new Models.XmlSettingsHelper();
 
-            lang = Convert.ToInt32(Utilities.ReadValueFromXML("DDR.xml", "lang"));
+            lang = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
             old_lang = lang;
-            ChartChkSel = Convert.ToInt32(Utilities.ReadValueFromXML("DDR.xml", "ChartChkSel"));
+            ChartChkSel = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "ChartChkSel"));
 
             // Lang
             LangLbl.Text = DacMsgTxt[1, lang];
@@ -139,8 +139,8 @@ namespace WindowsFormsApplication5
             }
 
             // Both settings are written to DDR.xml, where the other forms read lang at load time.
-            Utilities.WriteValueTOXML("DDR.xml", "lang", lang.ToString());
-            Utilities.WriteValueTOXML("DDR.xml", "ChartChkSel", ChartChkSel.ToString());
+            Settings.WriteValueTOXML("DDR.xml", "lang", lang.ToString());
+            Settings.WriteValueTOXML("DDR.xml", "ChartChkSel", ChartChkSel.ToString());
 
             Cursor.Current = Cursors.Default;
 

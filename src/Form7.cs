@@ -50,7 +50,7 @@ namespace WindowsFormsApplication5
         }
 
         public Models.DatabaseAccess Database;
-        public Models.XmlSettingsHelper Utilities;
+        public Models.XmlSettingsHelper Settings;
         public DataSet myDataSetRegistration;
         public int lang;
         /// <summary>
@@ -63,12 +63,12 @@ namespace WindowsFormsApplication5
         {
 
             Database = new Models.DatabaseAccess();
-            Utilities = new Models.XmlSettingsHelper();
+            Settings = new Models.XmlSettingsHelper();
 
             Database.ReadConfig();
             Database.connectdb();
 
-            lang = Convert.ToInt32(Utilities.ReadValueFromXML("DDR.xml", "lang"));
+            lang = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
 
             SerialLbl.Text = DacMsgTxt[1, lang];
             ActivationLbl.Text = DacMsgTxt[2, lang];

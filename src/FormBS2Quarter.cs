@@ -22,7 +22,7 @@ namespace WindowsFormsApplication5
         public Form0 Form0;
 
         public DatabaseAccess Database;
-        public XmlSettingsHelper Xml;
+        public XmlSettingsHelper Settings;
         public PrintHelper libp;
 
         public DataSet myDataSetCoInfo;
@@ -262,7 +262,7 @@ namespace WindowsFormsApplication5
         private void FormBS2Quarter_Load(object sender, EventArgs e)
         {
             this.Database = new DatabaseAccess();
-            this.Xml = new XmlSettingsHelper();
+            this.Settings = new XmlSettingsHelper();
             this.libp = new PrintHelper();
 
             this.Database.ReadConfig();
@@ -271,10 +271,10 @@ namespace WindowsFormsApplication5
 
             // lang selects a column of DacMsgTxt, so it must be 1, 2 or 3. Any other value leaves
             // every caption blank or fails with an index error.
-            this.lang = Convert.ToInt32(this.Xml.ReadValueFromXML("DDR.xml", "lang"));
+            this.lang = Convert.ToInt32(this.Settings.ReadValueFromXML("DDR.xml", "lang"));
 
             // A stored value of 1 makes the chart box start checked.
-            this.ChartChkSel = Convert.ToInt32(this.Xml.ReadValueFromXML("DDR.xml", "ChartChkSel"));
+            this.ChartChkSel = Convert.ToInt32(this.Settings.ReadValueFromXML("DDR.xml", "ChartChkSel"));
 
 
             label1.Text = this.DacMsgTxt[1, lang];
@@ -1630,13 +1630,13 @@ namespace WindowsFormsApplication5
                 
                 // The title is right-aligned to the figure column width, so it lines up above the
                 // amounts.
-                s1 = this.Xml.PadLeftEx(s1, this.Colx[i].mColWidth);
+                s1 = this.Settings.PadLeftEx(s1, this.Colx[i].mColWidth);
                 text1 = new formatPrintText(s1, this.PageSettings.mTextFont, this.Colx[i].mColx, this.Rowy);
                 this.PrintText(e, text1);
             }
 
             s1 = this.DacMsgTxt[25, lang];
-            s1 = this.Xml.PadLeftEx(s1, this.Colx[noYear].mColWidth);
+            s1 = this.Settings.PadLeftEx(s1, this.Colx[noYear].mColWidth);
             text1 = new formatPrintText(s1, this.PageSettings.mTextFont, this.Colx[noYear].mColx + this.libp.calc_colSpace(e, this.PageSettings, 16), this.Rowy);
             this.PrintText(e, text1);
 

@@ -19,7 +19,7 @@ namespace WindowsFormsApplication5
         public Form0 Form0;
 
         public DatabaseAccess Database;
-        public XmlSettingsHelper XmlConfig;
+        public XmlSettingsHelper Settings;
         public PrintHelper libp;
 
         /// <summary>
@@ -248,7 +248,7 @@ namespace WindowsFormsApplication5
         private void FormBS2Year_Load(object sender, EventArgs e)
         {
             Database = new DatabaseAccess();
-            XmlConfig = new XmlSettingsHelper();
+            Settings = new XmlSettingsHelper();
             libp = new PrintHelper();
 
             Database.ReadConfig();
@@ -256,8 +256,8 @@ namespace WindowsFormsApplication5
 
             // lang is used directly as the second index into DacMsgTxt, so the value read must be
             // 1, 2 or 3.
-            lang = Convert.ToInt32(XmlConfig.ReadValueFromXML("DDR.xml", "lang"));
-            ChartChkSel = Convert.ToInt32(XmlConfig.ReadValueFromXML("DDR.xml", "ChartChkSel"));
+            lang = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
+            ChartChkSel = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "ChartChkSel"));
 
             label1.Text = DacMsgTxt[1, lang];
             label2.Text = DacMsgTxt[2, lang];
@@ -1458,7 +1458,7 @@ namespace WindowsFormsApplication5
             s1 = DacMsgTxt[25, lang];
             // PadLeftEx is used here instead of PadLeft, because this heading may be Chinese text
             // of a different display width.
-            s1 = XmlConfig.PadLeftEx(s1, Colx[noYear].mColWidth);
+            s1 = Settings.PadLeftEx(s1, Colx[noYear].mColWidth);
             ft1 = new formatPrintText(s1, PageSettings.mTextFont, Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy);
             PrintText(e, ft1);
 

@@ -15,7 +15,7 @@ namespace WindowsFormsApplication5
         public Form0 Form0;
         // Library Initial
         public DatabaseAccess Database;
-        public XmlSettingsHelper Config;
+        public XmlSettingsHelper Settings;
         public PrintHelper libp;
         // DataSet
         public DataSet myDataSetCoInfo, myDataSetRegistration, myDataSetCOAcc, myDataSetBSBal;
@@ -140,7 +140,7 @@ PrintFont = SysFont8;
         {
             // Lib Initial
             Database = new WindowsFormsApplication5.Models.DatabaseAccess();
-            Config = new WindowsFormsApplication5.Models.XmlSettingsHelper();
+            Settings = new WindowsFormsApplication5.Models.XmlSettingsHelper();
             libp = new WindowsFormsApplication5.Models.PrintHelper();
 
             Database.ReadConfig();
@@ -148,8 +148,8 @@ PrintFont = SysFont8;
 
             // lang picks column 1, 2 or 3 of DacMsgTxt, and column 0 is never filled. A value
             // outside 0–3 would throw on the first lookup.
-            this.lang = System.Convert.ToInt32(Config.ReadValueFromXML("DDR.xml", "lang"));
-            this.ChartChkSel = System.Convert.ToInt32(Config.ReadValueFromXML("DDR.xml", "ChartChkSel"));
+            this.lang = System.Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
+            this.ChartChkSel = System.Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "ChartChkSel"));
             label1.Text = DacMsgTxt[1, this.lang];
             label2.Text = DacMsgTxt[2, this.lang];
             ok_but.Text = DacMsgTxt[3, this.lang];

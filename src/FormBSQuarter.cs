@@ -25,7 +25,7 @@ namespace WindowsFormsApplication5
         public static int noYear = 4;
 
         public DatabaseAccess Database;
-        public XmlSettingsHelper XmlConfig;
+        public XmlSettingsHelper Settings;
         public PrintHelper libp;
         public DataSet myDataSetCoInfo;
         public DataSet myDataSetRegistration;
@@ -278,7 +278,7 @@ namespace WindowsFormsApplication5
         private void FormBSQuarter_Load(object sender, EventArgs e)
         {
             Database = new DatabaseAccess();
-            XmlConfig = new XmlSettingsHelper();
+            Settings = new XmlSettingsHelper();
             libp = new PrintHelper();
 
             Database.ReadConfig();
@@ -286,8 +286,8 @@ namespace WindowsFormsApplication5
 
             // lang is used as the second index into DacMsgTxt, so the setting must be 1, 2 or
             // 3. A missing or non-numeric value throws here.
-            lang = Convert.ToInt32(XmlConfig.ReadValueFromXML("DDR.xml", "lang"));
-            ChartChkSel = Convert.ToInt32(XmlConfig.ReadValueFromXML("DDR.xml", "ChartChkSel"));
+            lang = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
+            ChartChkSel = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "ChartChkSel"));
 
             label1.Text = DacMsgTxt[1, lang];
             ok_but.Text = DacMsgTxt[3, lang];
@@ -1222,7 +1222,7 @@ namespace WindowsFormsApplication5
                 print_text = PeriodCol[i].Substring(0, 4);
                 print_text = print_text + DacMsgTxt[30, lang];
                 print_text = print_text + (Convert.ToInt32(PeriodCol[i].Substring(4, 2)) / 3).ToString().Trim();
-                print_text = XmlConfig.PadLeftEx(print_text, Colx[i].mColWidth);
+                print_text = Settings.PadLeftEx(print_text, Colx[i].mColWidth);
                 text = new formatPrintText(print_text, PageSettings.mTextFont, Colx[i].mColx, Rowy);
                 PrintText(e, text);
             }

@@ -17,7 +17,7 @@ namespace WindowsFormsApplication5
         public Form0 Form0;
         // Implements library class .
         public DatabaseAccess Database;
-        public XmlSettingsHelper Xml;
+        public XmlSettingsHelper Settings;
         public PrintHelper libp;
    
         public DataSet myDataSetCoInfo; //company name
@@ -257,17 +257,17 @@ namespace WindowsFormsApplication5
         private void FormPL2Quarter_Load(object sender, EventArgs e)
         {
             this.Database = new DatabaseAccess();  // database exchange
-            this.Xml = new XmlSettingsHelper();  // string manipulation
+            this.Settings = new XmlSettingsHelper();  // string manipulation
             this.libp = new PrintHelper();  // printing
 
             Database.ReadConfig();         // read connection String
             this.Database.connectdb();     // connect Database 
 
             // read current lang and Display msg
-            lang = Convert.ToInt32(Xml.ReadValueFromXML("DDR.xml", "lang"));
+            lang = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
 
             // read report Chkbox select 
-            this.ChartChkSel = Convert.ToInt32(Xml.ReadValueFromXML("DDR.xml", "ChartChkSel"));
+            this.ChartChkSel = Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "ChartChkSel"));
 
             // read msg data base on currnet lang
             label1.Text = DacMsgTxt[1, lang];
@@ -1182,14 +1182,14 @@ namespace WindowsFormsApplication5
                 str = PeriodCol[mm].Substring(0, 4);
                 str += DacMsgTxt[29, lang];
                 str += (Convert.ToInt32(PeriodCol[mm].Substring(4, 2)) / 3).ToString().Trim();
-                str = Xml.PadLeftEx(str, Colx[k].mColWidth);
+                str = Settings.PadLeftEx(str, Colx[k].mColWidth);
                 ctext = new formatPrintText(str, PageSettings.mTextFont, Colx[k].mColx, Rowy);
                 PrintText(e, ctext);
 
             }
             
             str = DacMsgTxt[21, lang];
-            str = Xml.PadLeftEx(str, Colx[noYear].mColWidth);
+            str = Settings.PadLeftEx(str, Colx[noYear].mColWidth);
             ctext = new formatPrintText(str, PageSettings.mTextFont, Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy);
             PrintText(e, ctext);
 

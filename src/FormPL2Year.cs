@@ -10,7 +10,7 @@ namespace WindowsFormsApplication5
     {
         public Form0 Form0;
         public WindowsFormsApplication5.Models.DatabaseAccess Data;
-        public WindowsFormsApplication5.Models.XmlSettingsHelper ConfigReader;
+        public WindowsFormsApplication5.Models.XmlSettingsHelper Settings;
         public WindowsFormsApplication5.Models.PrintHelper libp;
         public System.Data.DataSet myDataSetCoInfo;
         public System.Data.DataSet myDataSetRegistration;
@@ -213,14 +213,14 @@ namespace WindowsFormsApplication5
         private void FormPL2Year_Load(object sender, System.EventArgs e)
         {
             Data = new WindowsFormsApplication5.Models.DatabaseAccess();
-            ConfigReader = new WindowsFormsApplication5.Models.XmlSettingsHelper();
+            Settings = new WindowsFormsApplication5.Models.XmlSettingsHelper();
             libp = new WindowsFormsApplication5.Models.PrintHelper();
 
             Data.ReadConfig();
             Data.connectdb();
 
-            lang = System.Convert.ToInt32(ConfigReader.ReadValueFromXML("DDR.xml", "lang"));
-            ChartChkSel = System.Convert.ToInt32(ConfigReader.ReadValueFromXML("DDR.xml", "ChartChkSel"));
+            lang = System.Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "lang"));
+            ChartChkSel = System.Convert.ToInt32(Settings.ReadValueFromXML("DDR.xml", "ChartChkSel"));
 
             label1.Text = DacMsgTxt[1, lang];
             label2.Text = DacMsgTxt[2, lang];
@@ -1052,7 +1052,7 @@ namespace WindowsFormsApplication5
                 this.PrintText(e, text1);
             }
             Strprinthead = DacMsgTxt[21, lang];
-            Strprinthead = ConfigReader.PadLeftEx(Strprinthead, Colx[noYear].mColWidth);
+            Strprinthead = Settings.PadLeftEx(Strprinthead, Colx[noYear].mColWidth);
             text1 = new formatPrintText(Strprinthead, PageSettings.mTextFont,
                 Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy);
             this.PrintText(e, text1);
