@@ -607,7 +607,7 @@ namespace WindowsFormsApplication5
             }
 
             formatPrintText text;
-            Rowy = (float)0.0;
+            Rowy = 0;
             // Every new page starts with the header.
             print_head = true;
 

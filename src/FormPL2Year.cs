@@ -686,7 +686,7 @@ namespace WindowsFormsApplication5
                         {
                            // Dividing by the absolute value of the base keeps the sign meaning
                            // "went up". A rise from a negative base therefore shows as positive.
-                           value3 = (double)(ColTotal1[2] - ColTotal1[1]) / Math.Abs(ColTotal1[1])*100;
+                           value3 = (ColTotal1[2] - ColTotal1[1]) / Math.Abs(ColTotal1[1])*100;
                         }
                         text1 = new formatPrintText(string.Format("{0:#,0.00}", value3).ToString().PadLeft(Colx[noYear].mColWidth), PageSettings.mTextFont,
                             Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy);
@@ -794,7 +794,7 @@ namespace WindowsFormsApplication5
                         }
                         else
                         {
-                            value3 = (double)(value2 - value1) / Math.Abs(value1) *100;
+                            value3 = (value2 - value1) / Math.Abs(value1) *100;
                         }
 
                         text1 = new formatPrintText(string.Format("{0:#,0.00}", value3).ToString().PadLeft(Colx[noYear].mColWidth), PageSettings.mTextFont,
@@ -863,7 +863,7 @@ namespace WindowsFormsApplication5
                 }
                 else
                 {
-                    value3 = (double)(ColTotal2[2] - ColTotal2[1]) / Math.Abs(ColTotal2[1])*100;
+                    value3 = (ColTotal2[2] - ColTotal2[1]) / Math.Abs(ColTotal2[1])*100;
                 }
                 text1 = new formatPrintText(string.Format("{0:#,0.00}", value3).ToString().PadLeft(Colx[noYear].mColWidth), PageSettings.mTextFont,
                     Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy);
@@ -901,7 +901,7 @@ namespace WindowsFormsApplication5
                 {
                     // The net income percentage uses the same rule as the other rows, applied to
                     // income minus expense for each year.
-                    value3 = (double)(ColTotal1[2] - ColTotal2[2] - (ColTotal1[1] - ColTotal2[1])) / Math.Abs(ColTotal1[1] - ColTotal2[1]) * 100;
+                    value3 = (ColTotal1[2] - ColTotal2[2] - (ColTotal1[1] - ColTotal2[1])) / Math.Abs(ColTotal1[1] - ColTotal2[1]) * 100;
                 }
                 text1 = new formatPrintText(string.Format("{0:#,0.00}", value3).ToString().PadLeft(Colx[noYear].mColWidth), PageSettings.mTextFont,
                     Colx[noYear].mColx + libp.calc_colSpace(e, PageSettings, 16), Rowy);
@@ -1182,7 +1182,7 @@ namespace WindowsFormsApplication5
                             }
                             else
                             {
-                                value3 = (double)(ColTotal1[2] - ColTotal1[1]) / Math.Abs(ColTotal1[1])*100;
+                                value3 = (ColTotal1[2] - ColTotal1[1]) / Math.Abs(ColTotal1[1])*100;
                             }
                             Source = Source + "\"" + string.Format("{0:#,0.00}", value3) + "\"";
                             newtxt.WriteLine(Source);
@@ -1265,7 +1265,7 @@ namespace WindowsFormsApplication5
                             }
                             else
                             {
-                                value3 = (double)(value2 - value1) / Math.Abs(value1) *100;
+                                value3 = (value2 - value1) / Math.Abs(value1) *100;
                             }
                             Source = Source + "\"" + string.Format("{0:#,0.00}", value3) + "\"";
 
@@ -1306,7 +1306,7 @@ namespace WindowsFormsApplication5
                 }
                 else
                 {
-                    value3 = (double)(ColTotal2[2] - ColTotal2[1]) / Math.Abs(ColTotal2[1])*100;
+                    value3 = (ColTotal2[2] - ColTotal2[1]) / Math.Abs(ColTotal2[1])*100;
                 }
                 Source = Source + "\"" + string.Format("{0:#,0.00}", value3) + "\"";
                 newtxt.WriteLine(Source);
@@ -1333,7 +1333,7 @@ namespace WindowsFormsApplication5
                 }
                 else
                 {
-                    value3 = (double)(ColTotal1[2] - ColTotal2[2] - (ColTotal1[1] - ColTotal2[1])) / Math.Abs(ColTotal1[1] - ColTotal2[1]) * 100;
+                    value3 = (ColTotal1[2] - ColTotal2[2] - (ColTotal1[1] - ColTotal2[1])) / Math.Abs(ColTotal1[1] - ColTotal2[1]) * 100;
                 }
                 Source = Source + "\"" + string.Format("{0:#,0.00}", value3) + "\"";
 

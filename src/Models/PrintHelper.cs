@@ -305,8 +305,7 @@ namespace WindowsFormsApplication5.Models
                 topaper = PageSettings.mPaperWidth - PageSettings.mleftMargin - PageSettings.mrightMargin;
             }
 
-            float x = (float)(topaper / 2 - (SizeofTitle.Width / 2));
-            return x;
+            return topaper / 2 - SizeofTitle.Width / 2;
         }
 
         public void DrawLine(System.Drawing.Printing.PrintPageEventArgs e, popPageSettings PageSettings, float point1x, float point1y, float point2x, float point2y, int thickness)

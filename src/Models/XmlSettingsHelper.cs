@@ -135,7 +135,7 @@ namespace WindowsFormsApplication5.Models
             // culture-specific format to its double-precision floating point number equivalent.
             // The TryParse method does not generate an exception if the conversion fails. 
             // If the conversion passes, True is returned. If it does not, False is returned.
-            bool isNum = Double.TryParse(Convert.ToString(Expression),
+            bool isNum = Double.TryParse(Expression,
                        NumberStyles.Any,
                        NumberFormatInfo.InvariantInfo,
                        out retNum);
