@@ -223,8 +223,8 @@ namespace WindowsFormsApplication5
             string CoName = ""; //公司名稱
             DateTime CrtDate = DateTime.Now;
 
-            int IsFileRecF100 = 0;
-            int IsFile100 = 0;
+            int HeaderLayout = 0;
+            int IsChartOfAccount = 0;
 
 
             // check filename header: the layout and the company name are found as in Form4.
@@ -242,16 +242,16 @@ namespace WindowsFormsApplication5
                     {
                         if ((line.Substring(0, 4) == " 日期:") || (line.Substring(0, 7) == " Date :"))
                         {
-                            IsFileRecF100 = 2;
+                            HeaderLayout = 2;
                         }
                         else
                         {
-                            IsFileRecF100 = 1;
+                            HeaderLayout = 1;
                         }
                     }
                     continue;
                 }
-                if (IsFileRecF100 == 2)
+                if (HeaderLayout == 2)
                 {
                     if (Cnt == 2)
                     {
@@ -267,7 +267,7 @@ namespace WindowsFormsApplication5
                 }
                 if (((line.IndexOf("CHART OF ACCOUNT") > 0) || (line.IndexOf("會計科目表") > 0)))
                 {
-                    IsFile100 = 1;
+                    IsChartOfAccount = 1;
                 }
 
                 if (Cnt > 10)
@@ -277,7 +277,7 @@ namespace WindowsFormsApplication5
 
             }
 
-            if (IsFile100 == 0)
+            if (IsChartOfAccount == 0)
             {
                 MessageBox.Show(DacMsgTxt[10, lang] + import_file + DacMsgTxt[11, lang]);
                 return Status;

@@ -233,7 +233,7 @@ namespace WindowsFormsApplication5
 
 		ImportDateTime  =  DateTime.Now;
 
-		int dt_4 = 0;
+		int header_layout = 0;
 		int found_is = 0;
 		int found_is_lnNo = 0;
 		int old_month = 0;
@@ -255,20 +255,21 @@ namespace WindowsFormsApplication5
 				if ((line.IndexOf("日期:") > 0 || line.IndexOf("Date :") > 0))
 				{
 				   // A leading space sits before the label only in the two-line header layout;
-				   // dt_4 = 2 selects reading the company name from line 2, otherwise from line 4.
+				   // header_layout = 2 selects reading the company name from line 2, otherwise
+				   // from line 4.
 				   if (line.Substring(0,4) == " 日期:" || line.Substring(0,7) == " Date :")
 				   {
-					dt_4 = 2;
+					header_layout = 2;
 				   }
                                    else
                                    {
-                                        dt_4 = 1;
+                                        header_layout = 1;
                                    } // end if
 				} // end if
 			}
 			else
 			{
-				if (dt_4 == 2)
+				if (header_layout == 2)
 				{
 					if (RecNo == 2)
 					{

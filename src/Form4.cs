@@ -254,9 +254,9 @@ namespace WindowsFormsApplication5
             System.IO.StreamReader sr = new StreamReader(import_file, Encoding.GetEncoding(950),true);
             DateTime CrtDate = DateTime.Now;
 
-            int IsFileRecF100 = 0;
-            int f100Pos = 0;
-            int IsFile100 = 0;
+            int HeaderLayout = 0;
+            int TitleLineNo = 0;
+            int IsBalanceSheet = 0;
             int IsOldMonth = 0;
             System.Collections.Generic.List<DataRow> NewRows = new System.Collections.Generic.List<DataRow>();
 
@@ -277,22 +277,22 @@ namespace WindowsFormsApplication5
                 if (Cnt == 1)
                 {
                     // A first line with the date label at position 0 marks the layout where the
-                    // company name is on line 2 (IsFileRecF100 = 2); any other first line gives
+                    // company name is on line 2 (HeaderLayout = 2); any other first line gives
                     // the layout where it is on line 4.
                     if (((line.IndexOf("日期:") > 0)) || ((line.IndexOf("Date :") > 0)))
                     {
                         if ((line.Substring(0, 4) == " 日期:") || (line.Substring(0, 7) == " Date :"))
                         {
-                            IsFileRecF100 = 2;
+                            HeaderLayout = 2;
                         }
                         else
                         {
-                            IsFileRecF100 = 1;
+                            HeaderLayout = 1;
                         }
                     }
                     continue;
                 }
-                if (IsFileRecF100 == 2)
+                if (HeaderLayout == 2)
                 {
 
                     if (Cnt == 2)
@@ -317,10 +317,10 @@ namespace WindowsFormsApplication5
                 }
                 if (((line.IndexOf("BALANCE SHEET") > 0) || (line.IndexOf("資產負債表") > 0)))
                 {
-                    IsFile100 = 1;
+                    IsBalanceSheet = 1;
                     // The title line number is kept because the line just after it carries the "As
                     // of" date.
-                    f100Pos = Cnt;
+                    TitleLineNo = Cnt;
                 }
 
                 // Header scan stops after line 11; a title lower down is not found.
@@ -331,7 +331,7 @@ namespace WindowsFormsApplication5
                 
             }
 
-            if (IsFile100 == 0)
+            if (IsBalanceSheet == 0)
             {
                 MessageBox.Show(DacMsgTxt[10, lang] + import_file + DacMsgTxt[11, lang]);
                 sr.Close();
@@ -379,7 +379,7 @@ namespace WindowsFormsApplication5
                 }
 
                 // get as of date
-                if (Cnt == f100Pos + 1)
+                if (Cnt == TitleLineNo + 1)
                 {
                     WrkStr2 = line;
 
@@ -482,13 +482,13 @@ namespace WindowsFormsApplication5
                                 }
                                 // This reread supplies a table with the right schema for NewRow.
                                 Status = Database.ReadDataBSBal2(WrkDate, ref this.myDataSetBSBal);
-                                DataRow ProdMonthD = this.myDataSetBSBal.Tables[0].NewRow();
-                                ProdMonthD[0] = COAcc_No;
-                                ProdMonthD[1] = COAcc_Name;
-                                ProdMonthD[2] = WrkDate;
-                                ProdMonthD[3] = WrkMny;
-                                ProdMonthD[4] = CrtDate;
-                                NewRows.Add(ProdMonthD);
+                                DataRow BSBalD = this.myDataSetBSBal.Tables[0].NewRow();
+                                BSBalD[0] = COAcc_No;
+                                BSBalD[1] = COAcc_Name;
+                                BSBalD[2] = WrkDate;
+                                BSBalD[3] = WrkMny;
+                                BSBalD[4] = CrtDate;
+                                NewRows.Add(BSBalD);
                     
                                 this.RecNo++;
 
@@ -533,9 +533,9 @@ namespace WindowsFormsApplication5
             {
                 Status = Database.DeleteDataBSBal(WrkDate);
             }
-            foreach (DataRow ProdMonthD in NewRows)
+            foreach (DataRow BSBalD in NewRows)
             {
-                Status = Database.UpdateDataBSBal(true, ProdMonthD);
+                Status = Database.UpdateDataBSBal(true, BSBalD);
             }
 
             progressBar1.Value = 100;
