@@ -552,14 +552,14 @@ namespace WindowsFormsApplication5
             Database.CreateTable3("COAcc");
             Database.CreateTable3("PLBal");
             Database.CreateTable3("BSBal");
-            // AlertTable3 always runs once here, then a second time below when the previous
+            // AlterTable3 always runs once here, then a second time below when the previous
             // version is 1.35 or lower. Keep this in mind before adding changes that must not run
             // twice.
-            Database.AlertTable3(version, old_version);
+            Database.AlterTable3(version, old_version);
 
             // With old_version "0" on a fresh database, this condition is true, so the second call
             // also happens on first run.
-            if (Convert.ToDouble(old_version) <= 1.35) Database.AlertTable3(version, old_version);
+            if (Convert.ToDouble(old_version) <= 1.35) Database.AlterTable3(version, old_version);
         }
 
         // Start: menu tile

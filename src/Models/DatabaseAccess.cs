@@ -505,7 +505,7 @@ namespace WindowsFormsApplication5.Models
         /// first still lets the second run. The version and old_version arguments are not read
         /// here.
         /// </summary>
-        public void AlertTable3(String version, String old_version)
+        public void AlterTable3(String version, String old_version)
         {
             SqlCommand myCommand1 = new SqlCommand();
             SqlCeCommand myCommandCe1 = new SqlCeCommand();
@@ -1303,7 +1303,7 @@ namespace WindowsFormsApplication5.Models
             int ret1 = 0;
             String SQLStr = "";
             // Reads only registration row 1. The verLock column in this SELECT exists only after
-            // AlertTable3 has run, so on an older schema this query fails.
+            // AlterTable3 has run, so on an older schema this query fails.
             SQLStr = "SELECT RegId, RegSuccess, SerialNo, ActivationNo, TrialCnt1, TrialCnt2, LUpdateTime, TrialWarn, verLock  FROM Registration  WHERE RegId = '" + str_keyp21 + "' ORDER BY RegId ";
 
             if (SQLType.Equals("SQL"))
@@ -1343,7 +1343,7 @@ namespace WindowsFormsApplication5.Models
 
         /// <summary>
         /// Writes the registration row. new_item chooses INSERT, otherwise an UPDATE keyed on
-        /// RegId. verLock must already exist as a column, so AlertTable3 has to have run first.
+        /// RegId. verLock must already exist as a column, so AlterTable3 has to have run first.
         /// </summary>
         public int UpdateDataRegistration(bool new_item, DataRow UpdDataRow)
         {
@@ -1505,7 +1505,7 @@ namespace WindowsFormsApplication5.Models
         {
 
             String SQLStr = "";
-            // BSType is selected, so the COAcc upgrade in AlertTable3 must have run before any of
+            // BSType is selected, so the COAcc upgrade in AlterTable3 must have run before any of
             // the COAcc readers are called.
             SQLStr = "SELECT AccNo, AccDesc1, AccDesc2, AccType, BalType, PostType, LUpdateTime, Curcy, BSType   FROM COAcc  ORDER BY AccNo ";
 
