@@ -649,7 +649,7 @@ namespace WindowsFormsApplication5
             }
 
             int colChars = 0;
-            float col_rowxs = 0;
+            float colSpace = 0;
 
             // Account and name take the first 36 character widths. Each year column is 15
             // characters plus one separator, so the year columns start at 52 and 68 characters.
@@ -657,8 +657,8 @@ namespace WindowsFormsApplication5
             for (int i1 = 1; i1 <= noYear; i1++)
             {
                 colChars = colChars + 15 + 1;
-                col_rowxs = libp.calc_colSpace(e, PageSettings, colChars);
-                Colx[i1] = new formatColX(col_rowxs, 15);
+                colSpace = libp.calc_colSpace(e, PageSettings, colChars);
+                Colx[i1] = new formatColX(colSpace, 15);
             }
 
             string s1 = "";

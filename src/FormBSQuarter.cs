@@ -592,17 +592,17 @@ namespace WindowsFormsApplication5
                 return;
             }
 
-            int colWidth = 0;
+            int colChars = 0;
             float colx = 0;
 
             // Each quarter column starts 16 character cells after the previous one, counted from
             // cell 36. So the columns sit at cells 52, 68, 84 and 100, and each is 15 characters
             // wide.
-            colWidth = 36;
+            colChars = 36;
             for (int i = 1; i <= noYear; i++)
             {
-                colWidth = colWidth + 15 + 1;
-                colx = libp.calc_colSpace(e, PageSettings, colWidth);
+                colChars = colChars + 15 + 1;
+                colx = libp.calc_colSpace(e, PageSettings, colChars);
                 Colx[i] = new formatColX(colx, 15);
             }
 

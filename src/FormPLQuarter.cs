@@ -495,16 +495,16 @@ namespace WindowsFormsApplication5
                 return;
             }
 
-            Int32 x_good = 0;
+            Int32 col_chars = 0;
             Single x_pos_colspace = 0;
             // The amount columns start after a 36-character area for the account code and name.
             // Each column then advances 16 characters, so they start at 52, 68, 84 and 100, each
             // 15 characters wide.
-            x_good = 36;
+            col_chars = 36;
             for (Int32 i = 1; i <= noYear; i++)
             {
-                x_good += (15 + 1);
-                x_pos_colspace = libp.calc_colSpace(e, PageSettings, x_good);
+                col_chars += (15 + 1);
+                x_pos_colspace = libp.calc_colSpace(e, PageSettings, col_chars);
                 Colx[i] = new formatColX(x_pos_colspace, 15);
             }
             Rowy = 0;
