@@ -901,7 +901,7 @@ namespace WindowsFormsApplication5
             // The path is relative to the working directory. The export folder must already exist
             // for StreamWriter to open the file.
             var export_path = "export\\PL_Quarter.CSV";
-            String text, warningtext, preText = "", pre_T_CodeType;
+            String text, warningtext, pre_T_CodeType = "", T_Code;
             Int32 i_rc;
             Double row_val1, row_val2, row_val3, row_val4;
             row_val1 = 0;
@@ -967,9 +967,7 @@ namespace WindowsFormsApplication5
                 outputFile.WriteLine(text);
                 while (row_i <= (rowmax - 1))
                 {
-                    // In this method pre_T_CodeType holds the account code from column 0, and
-                    // preText holds the account type from column 3.
-                    pre_T_CodeType = myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[0].ToString();
+                    T_Code = myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[0].ToString();
                     if (myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString() == "I" || myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString() == "E")
                     {
                         
@@ -979,7 +977,7 @@ namespace WindowsFormsApplication5
                         row_i++;
                         continue; 
                     }
-                    if ((myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString() != preText) && (preText.Length > 0))
+                    if ((myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString() != pre_T_CodeType) && (pre_T_CodeType.Length > 0))
                     {
                         text = "," + DacMsgTxt[18, lang] + ",";
                         for (Int32 i = 1; i <= noYear; i++)
@@ -995,9 +993,9 @@ namespace WindowsFormsApplication5
                     row_val2 = 0;
                     row_val3 = 0;
                     row_val4 = 0;
-                    preText = myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString();
+                    pre_T_CodeType = myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString();
                     String _Period;
-                    if (Data.ReadDataPLBal3(pre_T_CodeType, PeriodCol[1], PeriodCol[3], ref myDataSetPLBal) == 1)
+                    if (Data.ReadDataPLBal3(T_Code, PeriodCol[1], PeriodCol[3], ref myDataSetPLBal) == 1)
                     {
                         i_rc = myDataSetPLBal.Tables[0].Rows.Count;
                         for (Int32 i = 0; i < i_rc; i++)
@@ -1013,7 +1011,7 @@ namespace WindowsFormsApplication5
                             }
                         }
                     }
-                    if (Data.ReadDataPLBal3(pre_T_CodeType, PeriodCol[4], PeriodCol[6], ref myDataSetPLBal) == 1)
+                    if (Data.ReadDataPLBal3(T_Code, PeriodCol[4], PeriodCol[6], ref myDataSetPLBal) == 1)
                     {
                         i_rc = myDataSetPLBal.Tables[0].Rows.Count;
                         for (Int32 i = 0; i < i_rc; i++)
@@ -1029,7 +1027,7 @@ namespace WindowsFormsApplication5
                             }
                         }
                     }
-                    if (Data.ReadDataPLBal3(pre_T_CodeType, PeriodCol[7], PeriodCol[9], ref myDataSetPLBal) == 1)
+                    if (Data.ReadDataPLBal3(T_Code, PeriodCol[7], PeriodCol[9], ref myDataSetPLBal) == 1)
                     {
                         i_rc = myDataSetPLBal.Tables[0].Rows.Count;
                         for (Int32 i = 0; i < i_rc; i++)
@@ -1045,7 +1043,7 @@ namespace WindowsFormsApplication5
                             }
                         }
                     }
-                    if (Data.ReadDataPLBal3(pre_T_CodeType, PeriodCol[10], PeriodCol[12], ref myDataSetPLBal) == 1)
+                    if (Data.ReadDataPLBal3(T_Code, PeriodCol[10], PeriodCol[12], ref myDataSetPLBal) == 1)
                     {
                         i_rc = myDataSetPLBal.Tables[0].Rows.Count;
                         for (Int32 i = 0; i < i_rc; i++)
@@ -1066,7 +1064,7 @@ namespace WindowsFormsApplication5
                         row_i++;
                         continue;
                     }
-                    text = pre_T_CodeType + ",";
+                    text = T_Code + ",";
                     if (isRegSuccess == 0)
                     {
                         if ((Int32)myDataSetRegistration.Tables[0].Rows[0].ItemArray[7] == 1)
