@@ -51,7 +51,7 @@ namespace WindowsFormsApplication5
         private int row_i;
         private int rowmax;
         private bool print_head = true;
-        private string wk_laccno = "";
+        private string wk_ltype = "";
 
 
         const float INCH = 100f;
@@ -603,7 +603,7 @@ namespace WindowsFormsApplication5
 
 
             row_i = 0;
-            wk_laccno = "";
+            wk_ltype = "";
             for (int i = 1; i <= MonthMax; i++)
             {
                 ColTotal1[i] = 0;
@@ -716,12 +716,12 @@ namespace WindowsFormsApplication5
 
                     // The account list is expected to be ordered by type, so the first change of
                     // type closes the income block and prints Total Income.
-                    if (myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString() != wk_laccno && wk_laccno.Length >0)
+                    if (myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString() != wk_ltype && wk_ltype.Length >0)
                     {
 
                         currentRow++;
                         // A full page moves the total to the next one; row_i is not advanced and
-                        // wk_laccno keeps the income type, so the total is printed there.
+                        // wk_ltype keeps the income type, so the total is printed there.
                         if (currentRow > PrintRowMax)
                         {
                             e.HasMorePages = true;
@@ -755,7 +755,7 @@ namespace WindowsFormsApplication5
                             Rowy = currentRow * PageSettings.mRowySpace;
                         
                     }
-                    wk_laccno = myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString();
+                    wk_ltype = myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[3].ToString();
 
                     if (Database.ReadDataPLBal3(str1, PeriodCol[1], PeriodCol[MonthMax], ref myDataSetPLBal) == 1)
                     {
@@ -1235,7 +1235,7 @@ namespace WindowsFormsApplication5
                 while (row_i <= rowmax - 1)
                 {
                     
-                    // In this method wk_laccno holds the account number, while wk1 tracks the
+                    // wk_laccno holds the account number, while wk1 tracks the
                     // account type used to detect the income-to-expense change.
                     wk_laccno = myDataSetCOAcc.Tables[0].Rows[row_i].ItemArray[0].ToString();
 
