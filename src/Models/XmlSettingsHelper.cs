@@ -21,12 +21,10 @@ namespace WindowsFormsApplication5.Models
         /// </summary>
         public string ReadValueFromXML(string xmlname, string pstrValueToRead)
         {
-            string pdocname = xmlname;
-
             try
             {
                 System.Xml.XPath.XPathDocument doc;
-                using (XmlReader xmlReader = XmlReader.Create(pdocname, new XmlReaderSettings { XmlResolver = null, DtdProcessing = DtdProcessing.Parse }))
+                using (XmlReader xmlReader = XmlReader.Create(xmlname, new XmlReaderSettings { XmlResolver = null, DtdProcessing = DtdProcessing.Parse }))
                 {
                     doc = new System.Xml.XPath.XPathDocument(xmlReader);
                 }
@@ -56,11 +54,10 @@ namespace WindowsFormsApplication5.Models
 
         public bool WriteValueTOXML(string xmlname, string pstrValueToRead, string pstrValueToWrite)
         {
-            string pdocname = xmlname;
             try
             {
                 // The reader is closed before doc.Save so the same file can be overwritten.
-                XmlTextReader reader = new XmlTextReader(pdocname);
+                XmlTextReader reader = new XmlTextReader(xmlname);
                 reader.XmlResolver = null;
                 XmlDocument doc = new XmlDocument();
                 try { doc.Load(reader); }
@@ -70,7 +67,7 @@ namespace WindowsFormsApplication5.Models
                 XmlNode node = doc.DocumentElement.SelectSingleNode("/settings/" + pstrValueToRead);
                 if (node == null) node = doc.DocumentElement.AppendChild(doc.CreateElement(pstrValueToRead));
                 node.InnerText = pstrValueToWrite;
-                doc.Save(pdocname);
+                doc.Save(xmlname);
                 return true;
             }
             catch (IOException t)
@@ -250,8 +247,7 @@ namespace WindowsFormsApplication5.Models
                 if (coding.GetByteCount(ch.ToString()) == 2)
                     dcount++;
             }
-            string w = str.PadLeft(Math.Max(0, totalByteCount - dcount));
-            return w;
+            return str.PadLeft(Math.Max(0, totalByteCount - dcount));
         }
 
         public string PadRightEx(string str, int totalByteCount)
