@@ -350,55 +350,55 @@ namespace WindowsFormsApplication5
                 return;
             }
             // calcutat last 3 month and save to PeriodCol
-            int Now = Convert.ToInt32(str1);
-            Now = (Now * 100) + 3;
+            int period = Convert.ToInt32(str1);
+            period = (period * 100) + 3;
             if (comboBox1.SelectedIndex == 1)
             {
-                Now = Convert.ToInt32(str1) * 100 + 6;
+                period = Convert.ToInt32(str1) * 100 + 6;
             }
             if (comboBox1.SelectedIndex == 2)
             {
-                Now = Convert.ToInt32(str1) * 100 + 9;
+                period = Convert.ToInt32(str1) * 100 + 9;
             }
             if (comboBox1.SelectedIndex == 3)
             {
-                Now = Convert.ToInt32(str1) * 100 + 12;
+                period = Convert.ToInt32(str1) * 100 + 12;
             }
             // Fills the slots backwards from the quarter end. 202306 gives PeriodCol[3] =
             // "20230601", [2] = "20230501" and [1] = "20230401". When the month reaches 00 it
             // rolls to December of the previous year: 202400 becomes 202312.
             for (int i = 1; i <= 3; i++)
             {
-                this.PeriodCol[3 - i + 1] = Now.ToString("000000") + "01";
-                Now = Now - 1;
-                if (Now.ToString("000000").Substring(4, 2) == "00")
+                this.PeriodCol[3 - i + 1] = period.ToString("000000") + "01";
+                period = period - 1;
+                if (period.ToString("000000").Substring(4, 2) == "00")
                 {
-                    Now = Now - 100 + 12;
+                    period = period - 100 + 12;
                 }
             }
 
-            Now = Convert.ToInt32(str2);
-            Now = (Now * 100) + 3;
+            period = Convert.ToInt32(str2);
+            period = (period * 100) + 3;
             if (comboBox2.SelectedIndex == 1)
             {
-                Now = Convert.ToInt32(str2) * 100 + 6;
+                period = Convert.ToInt32(str2) * 100 + 6;
             }
             if (comboBox2.SelectedIndex == 2)
             {
-                Now = Convert.ToInt32(str2) * 100 + 9;
+                period = Convert.ToInt32(str2) * 100 + 9;
             }
             if (comboBox2.SelectedIndex == 3)
             {
-                Now = Convert.ToInt32(str2) * 100 + 12;
+                period = Convert.ToInt32(str2) * 100 + 12;
             }
             // Same as above for the second quarter, filling PeriodCol[6] down to PeriodCol[4].
             for (int i = 1; i <= 3; i++)
             {
-                this.PeriodCol[6 - i + 1] = Now.ToString("000000") + "01";
-                Now = Now - 1;
-                if (Now.ToString("000000").Substring(4, 2) == "00")
+                this.PeriodCol[6 - i + 1] = period.ToString("000000") + "01";
+                period = period - 1;
+                if (period.ToString("000000").Substring(4, 2) == "00")
                 {
-                    Now = Now - 100 + 12;
+                    period = period - 100 + 12;
                 }
             }
 
